@@ -3900,9 +3900,25 @@ namespace PersonalBudgetPPC
 			}
 		}
 
+		// Номера таблиц базы данных (порядок добавления в CreateDatabase)
+		public enum DataTablesID { CURRENCY_LIST = 5, PURPOSEOFCOSTS_LIST = 12 }
+		// Режимы открытия форм (SetOpenMode)
+		public enum AddEditDelete { EDIT_MODE = 1 }
+		public enum ViewOrSelect { SELECT_MODE = 1 }
+
 		public static MainForm GetMainForm()
 		{
 			return m_fmMain;
+		}
+
+		public void SetEnableProfitRollMenuItem()
+		{   // Журнал доходов закрыт
+			MenuItem_ProfitRoll.Enabled = true;
+		}
+
+		public void SetEnableCostRollMenuItem()
+		{   // Журнал расходов закрыт
+			MenuItem_CostRoll.Enabled = true;
 		}
 
 		public static string SetRound(decimal fValue, int iDigits)

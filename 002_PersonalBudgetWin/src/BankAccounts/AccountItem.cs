@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace PersonalBudgetWin.BankAccounts
+namespace PersonalBudgetPPC.BankAccounts
 {
   /// <summary>
   /// Item in the list of the bank accounts.

@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Data;
-using PersonalBudgetWin;
-using PersonalBudgetWin.Money;
+using PersonalBudgetPPC;
+using PersonalBudgetPPC.Money;
 
-namespace PersonalBudgetWin.CurrencyConvert
+namespace PersonalBudgetPPC.CurrencyConvert
 {
 	/// <summary>
 	/// Окно "Конвертация валюты".

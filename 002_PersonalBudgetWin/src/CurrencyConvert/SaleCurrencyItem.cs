@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace PersonalBudgetWin.CurrencyConvert
+namespace PersonalBudgetPPC.CurrencyConvert
 {
     public class SaleCurrencyItem : ListViewItem
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace PersonalBudgetWin.Credits
+namespace PersonalBudgetPPC.Credits
 {
 	/// <summary>
 	/// Summary description for CreditPaymentItem.

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace PersonalBudgetWin
+namespace PersonalBudgetPPC
 {
     static class Program
     {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-namespace PersonalBudgetWin.Rolls
+namespace PersonalBudgetPPC.Rolls
 {
     partial class RollForm
     {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-namespace PersonalBudgetWin.Rolls
+namespace PersonalBudgetPPC.Rolls
 {
     /// <summary>
     /// Этот класс предназначен для отрисовки и распечатки журнала.

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace PersonalBudgetWin {
+namespace PersonalBudgetPPC {
     public class PrintPreviewForm : Form {
         private IContainer components;
         private ToolStrip toolstripPreviewDocument;
@@ -35,7 +35,7 @@ namespace PersonalBudgetWin {
         // Required method for Designer support - do not modify
         // the contents of this method with the code editor.
         private void InitializeComponent() {
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PersonalBudgetWin.PrintPreviewForm));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PersonalBudgetPPC.PrintPreviewForm));
 			this.toolstripPreviewDocument = new System.Windows.Forms.ToolStrip();
 			this.toostripbtnPrint = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSplitBtnZoom = new System.Windows.Forms.ToolStripSplitButton();

@@ -283,12 +283,12 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 			m_strBusinessName = MainForm.GetMainForm().UserDatabase.Tables[0].Rows[cbBusiness.SelectedIndex][1].ToString();
 			switch (m_iReportType)
 			{
-				case 4:
+				case 2:
 				{					
 					SetProfitArticleList();
 					break;
 				}
-				case 5:
+				case 3:
 				{					
 					SetCostArticleList();
 					break;

@@ -3,10 +3,14 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
-using PersonalBudgetPPC.Transactions;
 
 namespace PersonalBudgetPPC.Reports.DynamicReports
 {
+    // Типы динамических отчетов (ReportTypesForm)
+    enum ReportTypes { Profit_and_outcome = 1, Income = 2 }
+    // Типы периодов отчета (DynReportParamForm.MenuItem_OK_Click)
+    enum ReportPeriodTypes { Day = 1, Month = 2, Last_3_months = 3, Month_from_year = 4, Year = 5, Quarter = 6 }
+
     public class DynDiagramReportForm : System.Windows.Forms.Form
     {
         #region

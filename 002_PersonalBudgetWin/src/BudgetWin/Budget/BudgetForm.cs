@@ -4,9 +4,9 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using PersonalBudgetWin;
+using PersonalBudgetPPC;
 
-namespace PersonalBudgetWin.Budget
+namespace PersonalBudgetPPC.Budget
 {
     public class BudgetForm : Form
     {
@@ -171,9 +171,9 @@ namespace PersonalBudgetWin.Budget
             /// </summary>
             for (int i = 0; i < m_arrPage.Count; i++)
             {
-                ((System.Windows.Forms.TabPage)m_arrPage[i]).Controls.Add(new PersonalBudgetWin.Budget.BudgetUserCtrl());
+                ((System.Windows.Forms.TabPage)m_arrPage[i]).Controls.Add(new PersonalBudgetPPC.Budget.BudgetUserCtrl());
                 tabctrlBudget.Controls.Add((System.Windows.Forms.TabPage)m_arrPage[i]);
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).Dock = System.Windows.Forms.DockStyle.Fill;
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).Dock = System.Windows.Forms.DockStyle.Fill;
             }
 
             /// <summary>
@@ -187,35 +187,35 @@ namespace PersonalBudgetWin.Budget
                 LVI.ForeColor = Color.Maroon;
                 LVI.Text = "Итоговый бюджет";
                 LVI.SubItems.Add("");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.CornflowerBlue;
                 LVI.ForeColor = Color.White;
                 LVI.Text = "Начало периода";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.Gainsboro;
                 LVI.ForeColor = Color.MediumBlue;
                 LVI.Text = "Итоговый приход";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.Gainsboro;
                 LVI.ForeColor = Color.MediumBlue;
                 LVI.Text = "Итоговый расход";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.CornflowerBlue;
                 LVI.ForeColor = Color.White;
                 LVI.Text = "Конец периода";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.Text = "";
                 LVI.SubItems.Add("");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
             }
 
             for (int i = 0; i < tblCurrency.Rows.Count; i++)
@@ -226,75 +226,75 @@ namespace PersonalBudgetWin.Budget
                 LVI.ForeColor = Color.Maroon;
                 LVI.Text = "Наличные средства";
                 LVI.SubItems.Add("");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.CornflowerBlue;
                 LVI.ForeColor = Color.White;
                 LVI.Text = "Начало периода";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.Gainsboro;
                 LVI.ForeColor = Color.MediumBlue;
                 LVI.Text = "Приход:";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LemonChiffon;
                 LVI.Text = "Доходы";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LemonChiffon;
                 LVI.Text = "Покупка валюты";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LemonChiffon;
                 LVI.Text = "Конвертация валюты";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LemonChiffon;
                 LVI.Text = "Получено кредитов";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.Gainsboro;
                 LVI.ForeColor = Color.MediumBlue;
                 LVI.Text = "Расход:";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LemonChiffon;
                 LVI.Text = "Расходы";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LemonChiffon;
                 LVI.Text = "Продажа валюты";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LemonChiffon;
                 LVI.Text = "Конвертация валюты";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LemonChiffon;
                 LVI.Text = "Погашено кредитов";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.CornflowerBlue;
                 LVI.ForeColor = Color.White;
                 LVI.Text = "Конец периода";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.Text = "";
                 LVI.SubItems.Add("");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
             }
 
             for (int i = 0; i < tblCurrency.Rows.Count; i++)
@@ -304,76 +304,76 @@ namespace PersonalBudgetWin.Budget
                 LVI.ForeColor = Color.Maroon;
                 LVI.Text = "Безналичные средства";
                 LVI.SubItems.Add("");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.CornflowerBlue;
                 LVI.ForeColor = Color.White;
                 LVI.Text = "Начало периода";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.Gainsboro;
                 LVI.ForeColor = Color.MediumBlue;
                 LVI.Text = "Приход:";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LightCyan;
                 LVI.Text = "Доходы";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LightCyan;
                 LVI.Text = "Покупка валюты";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LightCyan;
                 LVI.Text = "Конвертация валюты";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LightCyan;
                 LVI.Text = "Получено кредитов";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.Gainsboro;
                 LVI.ForeColor = Color.MediumBlue;
                 LVI.Text = "Расход:";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LightCyan;
                 LVI.Text = "Расходы";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LightCyan;
                 LVI.Text = "Продажа валюты";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LightCyan;
                 LVI.Text = "Конвертация валюты";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.LightCyan;
                 LVI.Text = "Погашено кредитов";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
                 LVI = new System.Windows.Forms.ListViewItem();
                 LVI.BackColor = Color.CornflowerBlue;
                 LVI.ForeColor = Color.White;
                 LVI.Text = "Конец периода";
                 LVI.SubItems.Add("0,00");
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items.Add(LVI);
             }
 
             for (int i = 0; i < tblCurrency.Rows.Count; i++)
             {
-                System.Windows.Forms.ListView lvDetail = ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail;
+                System.Windows.Forms.ListView lvDetail = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail;
                 int CurrencyID = (int)tblCurrency.Rows[i][0];
 
                 // Наличные средства
@@ -393,14 +393,14 @@ namespace PersonalBudgetWin.Budget
             for (int iCur = 0; iCur < tblCurrency.Rows.Count; iCur++)
             {
                 //Заполнение для "Итоговый бюджет"   
-                temp1 = ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[7].SubItems[1].Text;
-                temp2 = ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[8].SubItems[1].Text;
-                temp3 = ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[13].SubItems[1].Text;
-                temp4 = ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[18].SubItems[1].Text;
-                temp5 = ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[21].SubItems[1].Text;
-                temp6 = ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[22].SubItems[1].Text;
-                temp7 = ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[27].SubItems[1].Text;
-                temp8 = ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[32].SubItems[1].Text;
+                temp1 = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[7].SubItems[1].Text;
+                temp2 = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[8].SubItems[1].Text;
+                temp3 = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[13].SubItems[1].Text;
+                temp4 = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[18].SubItems[1].Text;
+                temp5 = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[21].SubItems[1].Text;
+                temp6 = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[22].SubItems[1].Text;
+                temp7 = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[27].SubItems[1].Text;
+                temp8 = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[32].SubItems[1].Text;
 
                 if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ".")
                 {
@@ -418,10 +418,10 @@ namespace PersonalBudgetWin.Budget
                 CashCash = Convert.ToDecimal(temp2) + Convert.ToDecimal(temp6);
                 CashNonCash = Convert.ToDecimal(temp3) + Convert.ToDecimal(temp7);
                 CashSumm = Convert.ToDecimal(temp4) + Convert.ToDecimal(temp8);
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[1].SubItems[1].Text = MainForm.SetRound(CashDifference, 2);
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[2].SubItems[1].Text = MainForm.SetRound(CashCash, 2);
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[3].SubItems[1].Text = MainForm.SetRound(CashNonCash, 2);
-                ((PersonalBudgetWin.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[4].SubItems[1].Text = MainForm.SetRound(CashSumm, 2);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[1].SubItems[1].Text = MainForm.SetRound(CashDifference, 2);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[2].SubItems[1].Text = MainForm.SetRound(CashCash, 2);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[3].SubItems[1].Text = MainForm.SetRound(CashNonCash, 2);
+                ((PersonalBudgetPPC.Budget.BudgetUserCtrl)tabctrlBudget.TabPages[iCur].Controls[0]).BudgetDetail.Items[4].SubItems[1].Text = MainForm.SetRound(CashSumm, 2);
             }
         }
 
@@ -579,9 +579,9 @@ namespace PersonalBudgetWin.Budget
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            listviewReportViewer = ((PersonalBudgetWin.Budget.BudgetUserCtrl)(tabctrlBudget.TabPages[tabctrlBudget.SelectedIndex].Controls[0])).BudgetDetail;
+            listviewReportViewer = ((PersonalBudgetPPC.Budget.BudgetUserCtrl)(tabctrlBudget.TabPages[tabctrlBudget.SelectedIndex].Controls[0])).BudgetDetail;
             ReportCurrentCurrencyABR = tabctrlBudget.TabPages[tabctrlBudget.SelectedIndex].Text;
-            PersonalBudgetWin.Budget.PrintPreviewForm fmPrintPreview = new PersonalBudgetWin.Budget.PrintPreviewForm();
+            PersonalBudgetPPC.PrintPreviewForm fmPrintPreview = new PersonalBudgetPPC.PrintPreviewForm();
             fmPrintPreview.SetPrintDocument(printdocReport);
             m_iCurrentRowListView = 0;
             m_iPageCount = 1;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 
-namespace PersonalBudgetWin.Credits {
+namespace PersonalBudgetPPC.Credits {
 	/// <summary>
 	/// Summary description for CreditPaymentForm.
 	/// </summary>

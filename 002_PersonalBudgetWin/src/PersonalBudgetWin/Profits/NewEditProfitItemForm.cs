@@ -4,14 +4,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
 
-using PersonalBudgetWin.MyMarshalling;
-using PersonalBudgetWin.UserControls;
-using PersonalBudgetWin.SchemaUpdate;
-using PersonalBudgetWin.BankAccounts;
-using PersonalBudgetWin.Currency;
-using PersonalBudgetWin.Money;
+using PersonalBudgetPPC.UserControls;
+using PersonalBudgetPPC.BankAccounts;
+using PersonalBudgetPPC.Currency;
+using PersonalBudgetPPC.Money;
 
-namespace PersonalBudgetWin.Profits
+namespace PersonalBudgetPPC.Profits
 {
   public class NewEditProfitItemForm : System.Windows.Forms.Form
   {
@@ -145,7 +143,7 @@ namespace PersonalBudgetWin.Profits
     private System.Windows.Forms.Label label1;
     private System.Windows.Forms.DateTimePicker datetimeDate;
     private System.Windows.Forms.Label label2;
-    private PersonalBudgetWin.UserControls.DecimalInputTxtBox decimalinputSum;
+    private PersonalBudgetPPC.UserControls.DecimalInputTxtBox decimalinputSum;
     private System.Windows.Forms.Label labelCurrency;
     private System.Windows.Forms.TextBox txtAddInfo;
     private System.Windows.Forms.Label label3;
@@ -164,7 +162,7 @@ namespace PersonalBudgetWin.Profits
       this.label1 = new System.Windows.Forms.Label();
       this.datetimeDate = new System.Windows.Forms.DateTimePicker();
       this.label2 = new System.Windows.Forms.Label();
-      this.decimalinputSum = new PersonalBudgetWin.UserControls.DecimalInputTxtBox();
+      this.decimalinputSum = new PersonalBudgetPPC.UserControls.DecimalInputTxtBox();
       this.labelCurrency = new System.Windows.Forms.Label();
       this.txtAddInfo = new System.Windows.Forms.TextBox();
       this.label3 = new System.Windows.Forms.Label();

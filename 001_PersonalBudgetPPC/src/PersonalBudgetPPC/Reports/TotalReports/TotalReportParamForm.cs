@@ -8,6 +8,11 @@ using System.Data.Common;
 
 namespace PersonalBudgetPPC.Reports.TotalReports
 {
+	// Номера таблиц базы данных (порядок добавления в MainForm.CreateDatabase)
+	enum EnumTables { tableBusiness = 0, tableProfitArticle = 1, tableCostArticle = 3 }
+	// Типы итоговых отчетов (ReportTypesForm)
+	enum EnumReportTypes { ProfitCostReport = 4, CostProfitReport = 5 }
+
 	/// <summary>
 	/// Форма ввода параметров итогового отчета
 	/// </summary>

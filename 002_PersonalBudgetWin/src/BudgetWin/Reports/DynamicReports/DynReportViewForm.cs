@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-namespace PersonalBudgetWin.Reports.DynamicReports
+namespace PersonalBudgetPPC.Reports.DynamicReports
 {
     /// <summary>
     /// Предоставляет пользовательский интерфейс для динамического отчета

@@ -1,4 +1,4 @@
-namespace PersonalBudgetWin.Reports.TotalReports
+namespace PersonalBudgetPPC.Reports.TotalReports
 {
     public partial class TotalReportViewForm : System.Windows.Forms.Form
     {

@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Drawing;
 using System.Drawing.Printing;
 
-namespace PersonalBudgetWin.Reports.TotalReports
+namespace PersonalBudgetPPC.Reports.TotalReports
 {
     public partial class TotalReportViewForm : Form
     {
