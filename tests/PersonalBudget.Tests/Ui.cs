@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+using PersonalBudgetPPC;
+
+namespace PersonalBudget.Tests
+{
+    /// <summary>
+    /// Запуск программы и ответы на ее модальные окна (по BUILD-MAP.md)
+    /// </summary>
+    [Apartment(ApartmentState.STA)]
+    public abstract class UiTest
+    {
+        protected MainForm Main;
+        protected readonly List<Exception> Errors = new List<Exception>();
+        protected readonly List<string> Messages = new List<string>();
+        private System.Windows.Forms.Timer m_tmWatchdog;
+
+        [SetUp]
+        public void StartProgram()
+        {
+            Application.ThreadException += OnThreadException;
+            // как Program.Main: главное окно создается и показывается
+            Main = new MainForm();
+            Main.Show();
+            Application.DoEvents();
+            // страховка: зависшие диалоги закрываются
+            m_tmWatchdog = new System.Windows.Forms.Timer { Interval = 30000 };
+            m_tmWatchdog.Tick += (s, e) => { Errors.Add(new TimeoutException("dialog left open")); CloseAll(); };
+            m_tmWatchdog.Start();
+        }
+
+        [TearDown]
+        public void StopProgram()
+        {
+            m_tmWatchdog.Stop();
+            CloseAll();
+            Main.Close();
+            Main.Dispose();
+            Application.ThreadException -= OnThreadException;
+            Assert.That(Errors, Is.Empty, string.Join("\n", Errors));
+        }
+
+        private void OnThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            Errors.Add(e.Exception);
+            CloseAll();
+        }
+
+        private void CloseAll()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Main).Reverse().ToList())
+            {
+                f.DialogResult = DialogResult.Cancel;
+                f.Close();
+            }
+        }
+
+        protected DataTableAccess Db(string table) { return new DataTableAccess(Main.UserDatabase.Tables[table]); }
+
+        /// <summary>
+        /// Когда откроется окно типа T, выполнить act (один раз)
+        /// </summary>
+        protected void When<T>(Action<T> act) where T : Form
+        {
+            When(f => f is T, f => act((T)f));
+        }
+
+        protected void When(Func<Form, bool> match, Action<Form> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 30 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && match(f));
+                if (form == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Ответить на следующее окно сообщения кнопкой result, запомнив его текст
+        /// </summary>
+        protected void AnswerMessage(DialogResult result = DialogResult.OK)
+        {
+            When(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                Messages.Add((string)Field(f, "msgbox_text"));
+                f.DialogResult = result;
+                f.Close();
+            });
+        }
+
+        protected static object Field(object obj, string name)
+        {
+            for (Type t = obj.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (fi != null)
+                    return fi.GetValue(obj);
+            }
+            throw new MissingFieldException(obj.GetType().Name, name);
+        }
+
+        protected static T Ctl<T>(object form, string name) { return (T)Field(form, name); }
+
+        /// <summary>
+        /// Нажатие пункта меню или кнопки формы
+        /// </summary>
+        protected static void Click(object form, string name)
+        {
+            object c = Field(form, name);
+            if (c is MenuItem)
+                ((MenuItem)c).PerformClick();
+            else
+                ((Button)c).PerformClick();
+        }
+
+        protected void Menu(string name) { Click(Main, name); }
+    }
+
+    public class DataTableAccess
+    {
+        public readonly System.Data.DataTable Table;
+        public DataTableAccess(System.Data.DataTable table) { Table = table; }
+        public IEnumerable<System.Data.DataRow> Rows { get { return Table.Rows.Cast<System.Data.DataRow>(); } }
+    }
+}
