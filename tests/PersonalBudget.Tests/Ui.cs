@@ -23,13 +23,15 @@ namespace PersonalBudget.Tests
         [SetUp]
         public void StartProgram()
         {
+            Errors.Clear();
+            Messages.Clear();
             Application.ThreadException += OnThreadException;
             // как Program.Main: главное окно создается и показывается
             Main = new MainForm();
             Main.Show();
             Application.DoEvents();
             // страховка: зависшие диалоги закрываются
-            m_tmWatchdog = new System.Windows.Forms.Timer { Interval = 30000 };
+            m_tmWatchdog = new System.Windows.Forms.Timer { Interval = 15000 };
             m_tmWatchdog.Tick += (s, e) => { Errors.Add(new TimeoutException("dialog left open")); CloseAll(); };
             m_tmWatchdog.Start();
         }
@@ -124,6 +126,38 @@ namespace PersonalBudget.Tests
         }
 
         protected void Menu(string name) { Click(Main, name); }
+
+        /// <summary>
+        /// Период 2008 года в форме PeriodForm (или ее ровне с теми же полями дат)
+        /// </summary>
+        protected void SetPeriod(Form f, DateTime start, DateTime end)
+        {
+            Ctl<DateTimePicker>(f, "datetimeStartDate").Value = start;
+            Ctl<DateTimePicker>(f, "datetimeEndDate").Value = end;
+            Click(f, "MenuItem_OK");
+        }
+
+        /// <summary>
+        /// Выбор статьи в дереве деятельностей и статей (формы выбора статьи)
+        /// </summary>
+        protected static void SelectArticle(Form f, int business, int article)
+        {
+            TreeView tv = Ctl<TreeView>(f, "treeviewBusiness");
+            tv.SelectedNode = tv.Nodes[business].Nodes[article];
+            Click(f, "MenuItem_Select");
+        }
+
+        /// <summary>
+        /// Сумма из текста вида "1000,00 UAH" или "1 000,00"
+        /// </summary>
+        protected static decimal Money(string text)
+        {
+            string s = text.Split(' ')[0].Replace(',', '.');
+            return decimal.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        protected static readonly DateTime Start2008 = new DateTime(2008, 1, 1);
+        protected static readonly DateTime End2008 = new DateTime(2008, 12, 31);
     }
 
     public class DataTableAccess
