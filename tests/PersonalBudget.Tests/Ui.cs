@@ -19,6 +19,7 @@ namespace PersonalBudget.Tests
         protected readonly List<Exception> Errors = new List<Exception>();
         protected readonly List<string> Messages = new List<string>();
         private System.Windows.Forms.Timer m_tmWatchdog;
+        private readonly List<System.Windows.Forms.Timer> m_lstWaiting = new List<System.Windows.Forms.Timer>();
 
         [SetUp]
         public void StartProgram()
@@ -40,8 +41,11 @@ namespace PersonalBudget.Tests
         public void StopProgram()
         {
             m_tmWatchdog.Stop();
+            m_lstWaiting.ForEach(t => t.Dispose());
+            m_lstWaiting.Clear();
             CloseAll();
-            Main.Close();
+            if (!Main.IsDisposed)
+                Main.Close();
             Main.Dispose();
             Application.ThreadException -= OnThreadException;
             Assert.That(Errors, Is.Empty, string.Join("\n", Errors));
@@ -75,6 +79,7 @@ namespace PersonalBudget.Tests
         protected void When(Func<Form, bool> match, Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 30 };
+            m_lstWaiting.Add(timer);
             timer.Tick += (s, e) =>
             {
                 Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && match(f));
