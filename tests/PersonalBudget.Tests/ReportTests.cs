@@ -12,21 +12,6 @@ namespace PersonalBudget.Tests
     {
         private static string Fixed(decimal d) { return d.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture); }
 
-        /// <summary>
-        /// Меню - Отчеты: тип отчета (номер в списке), параметры, окно отчета
-        /// </summary>
-        private void Report<TParam, TView>(int type, Action<TParam> param, Action<TView> view) where TParam : Form where TView : Form
-        {
-            When<ReportTypesForm>(f =>
-            {
-                Ctl<ComboBox>(f, "cbReportTypes").SelectedIndex = type;
-                Click(f, "MenuItem_OK");
-            });
-            When(param);
-            When(view);
-            Menu("MenuItem_Report");
-        }
-
         [Test]
         public void TotalProfitReportSumsArticlesOfPeriod()
         {
@@ -34,13 +19,7 @@ namespace PersonalBudget.Tests
             string total = null;
             Report<TotalReportParamForm, TotalReportViewForm>(3, pf =>
             {
-                When<TotalReportPeriodForm>(f =>
-                {
-                    Ctl<ComboBox>(f, "cbYear").SelectedItem = 2008;
-                    Click(f, "MenuItem_OK");
-                });
-                Click(pf, "btnPeriod");
-                Click(pf, "MenuItem_OK");
+                TotalReportFor2008(pf);
             }, vf =>
             {
                 TotalReportUserCtrl uah = (TotalReportUserCtrl)Ctl<TabControl>(vf, "tabctrlReport").TabPages[0].Controls[0];
@@ -67,15 +46,7 @@ namespace PersonalBudget.Tests
             bool painted = false;
             Report<DynReportParamForm, DynReportViewForm>(1, pf =>
             {
-                Ctl<ComboBox>(pf, "cbArticles").SelectedIndex = 2;     // Основная зарплата
-                When<DynReportPeriodForm>(f =>
-                {
-                    Ctl<ComboBox>(f, "cbYear").SelectedItem = 2008;
-                    Ctl<ComboBox>(f, "cbDetailPeriod").SelectedIndex = 0;  // по кварталам
-                    Click(f, "MenuItem_OK");
-                });
-                Click(pf, "btnPeriod");
-                Click(pf, "MenuItem_OK");
+                SalaryBy2008Quarters(pf);
             }, vf =>
             {
                 DynReportUserCtrl uah = (DynReportUserCtrl)Ctl<TabControl>(vf, "tabctrlReport").TabPages[0].Controls[0];

@@ -6,6 +6,9 @@ using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 using PersonalBudgetPPC;
+using PersonalBudgetPPC.Reports;
+using PersonalBudgetPPC.Reports.DynamicReports;
+using PersonalBudgetPPC.Reports.TotalReports;
 
 namespace PersonalBudget.Tests
 {
@@ -159,6 +162,118 @@ namespace PersonalBudget.Tests
         {
             string s = text.Split(' ')[0].Replace(',', '.');
             return decimal.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Кнопка "Печать" формы: просмотр страниц из списка формы strList, масштаб, печать, закрытие
+        /// </summary>
+        protected void CheckPrintPreview(Form form, string strList)
+        {
+            Click(form, "btnPrint");
+            Assert.That(Ctl<Button>(form, "btnPrint").Enabled, Is.False);
+            PrintPreviewForm pv = Application.OpenForms.OfType<PrintPreviewForm>().Single();
+            PrintPreviewControl ctrl = Ctl<PrintPreviewControl>(pv, "printpreviewctrlPreviewDocument");
+            pv.Refresh();
+            Application.DoEvents();
+            Assert.That(Ctl<ToolStripStatusLabel>(pv, "toolStripStatusLabel_TotalPage").Text, Does.Match("Всего страниц: [1-9]"));
+
+            ((ToolStripMenuItem)Field(pv, "toolStripMenuItem_200")).PerformClick();
+            Assert.That(ctrl.Zoom, Is.EqualTo(2.0));
+
+            int iJobs = PrinterJobs();
+            ((ToolStripButton)Field(pv, "toostripbtnPrint")).PerformClick();
+            Assert.That(PrinterJobs(), Is.EqualTo(iJobs + 1));
+
+            // строки страницы - из списка формы: с точками вместо его текстов на странице меньше краски
+            int iInk = Ink(ctrl.Document);
+            foreach (ListViewItem item in Ctl<ListView>(form, strList).Items)
+                foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
+                    sub.Text = ".";
+            Assert.That(Ink(ctrl.Document), Is.LessThan(iInk));
+
+            pv.Close();
+            Assert.That(Ctl<Button>(form, "btnPrint").Enabled, Is.True);
+        }
+
+        private static int PrinterJobs()
+        {
+            var psi = new System.Diagnostics.ProcessStartInfo("lpstat", "-W all -o") { RedirectStandardOutput = true, UseShellExecute = false };
+            using (var p = System.Diagnostics.Process.Start(psi))
+            {
+                string strOut = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return strOut.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            }
+        }
+
+        /// <summary>
+        /// Число темных точек первой страницы документа (через PreviewPrintController)
+        /// </summary>
+        private static int Ink(System.Drawing.Printing.PrintDocument doc)
+        {
+            var preview = new System.Drawing.Printing.PreviewPrintController();
+            doc.PrintController = preview;
+            doc.Print();
+            System.Drawing.Image page = preview.GetPreviewPageInfo()[0].Image;
+            using (var bmp = new System.Drawing.Bitmap(page.Width, page.Height))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bmp))
+                {
+                    g.Clear(System.Drawing.Color.White);
+                    g.DrawImage(page, 0, 0, page.Width, page.Height);
+                }
+                int n = 0;
+                for (int x = 0; x < bmp.Width; x++)
+                    for (int y = 0; y < bmp.Height; y++)
+                        if (bmp.GetPixel(x, y).GetBrightness() < 0.5f)
+                            n++;
+                return n;
+            }
+        }
+
+        /// <summary>
+        /// Меню - Отчеты: тип отчета (номер в списке), параметры, окно отчета
+        /// </summary>
+        protected void Report<TParam, TView>(int type, Action<TParam> param, Action<TView> view) where TParam : Form where TView : Form
+        {
+            When<ReportTypesForm>(f =>
+            {
+                Ctl<ComboBox>(f, "cbReportTypes").SelectedIndex = type;
+                Click(f, "MenuItem_OK");
+            });
+            When(param);
+            When(view);
+            Menu("MenuItem_Report");
+        }
+
+        /// <summary>
+        /// Итоговый отчет по всем статьям первой деятельности за 2008 год
+        /// </summary>
+        protected void TotalReportFor2008(TotalReportParamForm pf)
+        {
+            When<TotalReportPeriodForm>(f =>
+            {
+                Ctl<ComboBox>(f, "cbYear").SelectedItem = 2008;
+                Click(f, "MenuItem_OK");
+            });
+            Click(pf, "btnPeriod");
+            Click(pf, "MenuItem_OK");
+        }
+
+        /// <summary>
+        /// Динамический отчет: Личные финансы / Основная зарплата, 2008 год по кварталам
+        /// </summary>
+        protected void SalaryBy2008Quarters(DynReportParamForm pf)
+        {
+            Ctl<ComboBox>(pf, "cbArticles").SelectedIndex = 2;
+            When<DynReportPeriodForm>(f =>
+            {
+                Ctl<ComboBox>(f, "cbYear").SelectedItem = 2008;
+                Ctl<ComboBox>(f, "cbDetailPeriod").SelectedIndex = 0;
+                Click(f, "MenuItem_OK");
+            });
+            Click(pf, "btnPeriod");
+            Click(pf, "MenuItem_OK");
         }
 
         protected static readonly DateTime Start2008 = new DateTime(2008, 1, 1);

@@ -216,6 +216,8 @@ namespace PersonalBudgetPPC {
 
         private void toostripbtnPrint_Click(object sender, System.EventArgs e) {
             printpreviewctrlPreviewDocument.Document.DefaultPageSettings.Landscape = false;
+            // после просмотра документ печатал бы снова в просмотр: печать на принтер
+            printpreviewctrlPreviewDocument.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
             printpreviewctrlPreviewDocument.Document.Print();
         }
 
