@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
+using PersonalBudgetPPC.Articles;
+using PersonalBudgetPPC.Business;
 using PersonalBudgetPPC.Currency;
 
 namespace PersonalBudget.Tests
@@ -28,7 +30,6 @@ namespace PersonalBudget.Tests
                 FillCurrency("Евро", "EUR");
                 Click(cf, "btnNewCurrency");
                 ListView lv = Ctl<ListView>(cf, "listviewCurrency");
-                lv.SelectedItems.Clear();
                 lv.Items[2].Selected = true;
                 FillCurrency("Евро (ЕС)", "EUR");
                 Click(cf, "btnEditCurrency");
@@ -58,6 +59,73 @@ namespace PersonalBudget.Tests
 
             Assert.That(Messages, Is.EqualTo(new[] { "Не введено сокращение валюты!", "Ошибка! Такая валюта уже существует!" }));
             Assert.That(Db("Currency").Table.Rows.Count, Is.EqualTo(2));
+        }
+    
+        [Test]
+        public void BusinessIsAddedRenamedAndDeleted()
+        {
+            string[] added = null, renamed = null, shown = null;
+            When<BusinessForm>(bf =>
+            {
+                TreeView tv = Ctl<TreeView>(bf, "treeviewBusiness");
+                Enter<NewEditBusinessForm>("txtBusinessName", "Дача");
+                Click(bf, "btnNewBusiness");
+                added = Names("Business", "BusinessName");
+                AnswerMessage(DialogResult.Yes);
+                Enter<NewEditBusinessForm>("txtBusinessName", "Дача у моря");
+                Click(bf, "btnEditBusiness");
+                renamed = Names("Business", "BusinessName");
+                AnswerMessage(DialogResult.Yes);
+                Click(bf, "btnDelBusiness");
+                AnswerMessage();
+                Enter<NewEditBusinessForm>("txtBusinessName", " ");
+                Click(bf, "btnNewBusiness");
+                shown = tv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                Click(bf, "MenuItem_Close");
+            });
+            Menu("MenuItem_Business");
+
+            string[] demo = { "Личные финансы", "Командировки" };
+            Assert.That(added, Is.EqualTo(demo.Concat(new[] { "Дача" })));
+            Assert.That(renamed, Is.EqualTo(demo.Concat(new[] { "Дача у моря" })));
+            Assert.That(Names("Business", "BusinessName"), Is.EqualTo(demo));
+            Assert.That(shown, Is.EqualTo(demo));
+            Assert.That(Messages.Last(), Is.EqualTo("Не введено название деятельности!"));
+        }
+
+        [Test]
+        public void ArticlesAreAddedRenamedDeletedAndNotDoubled()
+        {
+            string[] profit = null, cost = null;
+            When<ArticleForm>(af =>
+            {
+                Enter<NewEditArticleForm>("txtArticleName", "Проценты по вкладу");
+                Click(af, "MenuItem_NewArticle");
+                AnswerMessage(DialogResult.Yes);
+                Enter<NewEditArticleForm>("txtArticleName", "Проценты");
+                Click(af, "MenuItem_EditArticle");
+                AnswerMessage();
+                Enter<NewEditArticleForm>("txtArticleName", "Основная зарплата");
+                Click(af, "MenuItem_NewArticle");
+                profit = Ctl<ListView>(af, "listviewProfitArticles").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+
+                Ctl<TabControl>(af, "tabctrlArticles").SelectedIndex = 1;
+                Enter<NewEditArticleForm>("txtArticleName", "Связь");
+                Click(af, "MenuItem_NewArticle");
+                AnswerMessage(DialogResult.Yes);
+                Click(af, "MenuItem_DelArticle");
+                cost = Ctl<ListView>(af, "listviewCostArticles").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                Click(af, "MenuItem_Close");
+            });
+            string[] demoProfit = Names("ProfitArticles", "ArticleName").Take(4).ToArray();
+            string[] demoCost = Names("CostArticles", "ArticleName");
+            Menu("MenuItem_Articles");
+
+            Assert.That(Names("ProfitArticles", "ArticleName"), Is.EqualTo(demoProfit.Concat(new[] { "Проценты" })));
+            Assert.That(profit, Is.EqualTo(Names("ProfitArticles", "ArticleName")));
+            Assert.That(Messages.Contains("Ошибка! Такая статья доходов уже существует!"), Is.True);
+            Assert.That(Names("CostArticles", "ArticleName"), Is.EqualTo(demoCost));
+            Assert.That(cost, Is.EqualTo(demoCost));
         }
     }
 }

@@ -136,6 +136,26 @@ namespace PersonalBudget.Tests
         protected void Menu(string name) { Click(Main, name); }
 
         /// <summary>
+        /// Диалог ввода T: поля (имя, текст) заполняются, OK; отказ закрывает диалог отменой
+        /// </summary>
+        protected void Enter<T>(params string[] fieldsAndTexts) where T : Form
+        {
+            When<T>(f =>
+            {
+                for (int i = 0; i < fieldsAndTexts.Length; i += 2)
+                    Ctl<TextBox>(f, fieldsAndTexts[i]).Text = fieldsAndTexts[i + 1];
+                Click(f, "MenuItem_OK");
+                if (f.DialogResult == DialogResult.None)
+                    Click(f, "MenuItem_Cancel");
+            });
+        }
+
+        protected string[] Names(string table, string column)
+        {
+            return Db(table).Rows.Select(r => r[column].ToString()).ToArray();
+        }
+
+        /// <summary>
         /// Период 2008 года в форме PeriodForm (или ее ровне с теми же полями дат)
         /// </summary>
         protected void SetPeriod(Form f, DateTime start, DateTime end)

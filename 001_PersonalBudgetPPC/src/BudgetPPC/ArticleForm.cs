@@ -126,6 +126,7 @@ namespace PersonalBudgetPPC.Articles
 			this.listviewProfitArticles.FullRowSelect = true;
 			this.listviewProfitArticles.Location = new System.Drawing.Point(3, 3);
 			this.listviewProfitArticles.Name = "listviewProfitArticles";
+			this.listviewProfitArticles.MultiSelect = false;
 			this.listviewProfitArticles.Size = new System.Drawing.Size(234, 210);
 			this.listviewProfitArticles.SmallImageList = this.imagelistArticle;
 			this.listviewProfitArticles.TabIndex = 1;
@@ -161,6 +162,7 @@ namespace PersonalBudgetPPC.Articles
 			this.listviewCostArticles.FullRowSelect = true;
 			this.listviewCostArticles.Location = new System.Drawing.Point(3, 3);
 			this.listviewCostArticles.Name = "listviewCostArticles";
+			this.listviewCostArticles.MultiSelect = false;
 			this.listviewCostArticles.Size = new System.Drawing.Size(234, 210);
 			this.listviewCostArticles.SmallImageList = this.imagelistArticle;
 			this.listviewCostArticles.TabIndex = 1;

@@ -557,6 +557,7 @@ namespace PersonalBudgetPPC.Credits	//Панель кредитных догов
 			this.listviewDogovors.FullRowSelect=true;
 			this.listviewDogovors.Location=new System.Drawing.Point(3,3);
 			this.listviewDogovors.Name="listviewDogovors";
+			this.listviewDogovors.MultiSelect=false;
 			this.listviewDogovors.Size=new System.Drawing.Size(234,147);
 			this.listviewDogovors.TabIndex=0;
 			this.listviewDogovors.View=System.Windows.Forms.View.Details;

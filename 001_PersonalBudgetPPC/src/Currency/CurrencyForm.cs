@@ -81,6 +81,7 @@ namespace PersonalBudgetPPC.Currency
 			this.listviewCurrency.FullRowSelect = true;
 			this.listviewCurrency.Location = new System.Drawing.Point(3, 3);
 			this.listviewCurrency.Name = "listviewCurrency";
+			this.listviewCurrency.MultiSelect = false;
 			this.listviewCurrency.Size = new System.Drawing.Size(234, 236);
 			this.listviewCurrency.TabIndex = 0;
 			this.listviewCurrency.View = System.Windows.Forms.View.Details;

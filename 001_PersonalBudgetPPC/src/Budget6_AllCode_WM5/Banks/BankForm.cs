@@ -359,6 +359,7 @@ namespace PersonalBudgetPPC.Banks
             this.listviewBank.FullRowSelect = true;
             this.listviewBank.Location = new System.Drawing.Point(3, 3);
             this.listviewBank.Name = "listviewBank";
+            this.listviewBank.MultiSelect = false;
             this.listviewBank.Size = new System.Drawing.Size(234, 236);
             this.listviewBank.TabIndex = 0;
             this.listviewBank.View = System.Windows.Forms.View.Details;

@@ -179,6 +179,7 @@ namespace PersonalBudgetPPC.Profits
 			this.listviewProfitItems.FullRowSelect = true;
 			this.listviewProfitItems.Location = new System.Drawing.Point(3, 73);
 			this.listviewProfitItems.Name = "listviewProfitItems";
+			this.listviewProfitItems.MultiSelect = false;
 			this.listviewProfitItems.Size = new System.Drawing.Size(234, 138);
 			this.listviewProfitItems.TabIndex = 1;
 			this.listviewProfitItems.View = System.Windows.Forms.View.Details;

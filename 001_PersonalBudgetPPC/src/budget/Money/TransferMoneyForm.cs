@@ -864,6 +864,7 @@ namespace PersonalBudgetPPC.Money
             this.listviewStartSaldoList.FullRowSelect = true;
             this.listviewStartSaldoList.Location = new System.Drawing.Point(3, 3);
             this.listviewStartSaldoList.Name = "listviewStartSaldoList";
+            this.listviewStartSaldoList.MultiSelect = false;
             this.listviewStartSaldoList.Size = new System.Drawing.Size(234, 157);
             this.listviewStartSaldoList.TabIndex = 1;
             this.listviewStartSaldoList.View = System.Windows.Forms.View.Details;
@@ -967,6 +968,7 @@ namespace PersonalBudgetPPC.Money
             this.listviewTransferList.FullRowSelect = true;
             this.listviewTransferList.Location = new System.Drawing.Point(3, 24);
             this.listviewTransferList.Name = "listviewTransferList";
+            this.listviewTransferList.MultiSelect = false;
             this.listviewTransferList.Size = new System.Drawing.Size(234, 98);
             this.listviewTransferList.TabIndex = 1;
             this.listviewTransferList.View = System.Windows.Forms.View.Details;

@@ -169,6 +169,7 @@ namespace PersonalBudgetPPC.Costs
 			this.listviewCostItems.FullRowSelect = true;
 			this.listviewCostItems.Location = new System.Drawing.Point(3, 73);
 			this.listviewCostItems.Name = "listviewCostItems";
+			this.listviewCostItems.MultiSelect = false;
 			this.listviewCostItems.Size = new System.Drawing.Size(234, 138);
 			this.listviewCostItems.TabIndex = 1;
 			this.listviewCostItems.View = System.Windows.Forms.View.Details;

@@ -101,6 +101,7 @@ namespace PersonalBudgetPPC.BankAccounts
 			this.listviewBankAccount.FullRowSelect = true;
 			this.listviewBankAccount.Location = new System.Drawing.Point(3, 3);
 			this.listviewBankAccount.Name = "listviewBankAccount";
+			this.listviewBankAccount.MultiSelect = false;
 			this.listviewBankAccount.Size = new System.Drawing.Size(234, 181);
 			this.listviewBankAccount.TabIndex = 0;
 			this.listviewBankAccount.View = System.Windows.Forms.View.Details;
