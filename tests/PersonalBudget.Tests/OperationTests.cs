@@ -20,19 +20,12 @@ namespace PersonalBudget.Tests
         public void ProfitListShowsChosenPeriod()
         {
             decimal[] shown = null;
-            When<SelectProfitArticleForm>(sf =>
+            InProfitForm(pf =>
             {
-                When<ProfitForm>(pf =>
-                {
-                    When<PeriodForm>(f => SetPeriod(f, Start2008, End2008));
-                    Click(pf, "MenuItem_Period");
-                    shown = Ctl<ListView>(pf, "listviewProfitItems").Items.Cast<ListViewItem>().Select(i => Money(i.SubItems[1].Text)).ToArray();
-                    Click(pf, "MenuItem_Close");
-                });
-                SelectArticle(sf, 0, 1);    // Личные финансы / Основная зарплата
-                Click(sf, "MenuItem_Close");
+                When<PeriodForm>(f => SetPeriod(f, Start2008, End2008));
+                Click(pf, "MenuItem_Period");
+                shown = Ctl<ListView>(pf, "listviewProfitItems").Items.Cast<ListViewItem>().Select(i => Money(i.SubItems[1].Text)).ToArray();
             });
-            Menu("MenuItem_Profit");
 
             Assert.That(shown, Is.EqualTo(Items2008("ProfitItems", 2)));
             Assert.That(shown.Sum(), Is.GreaterThan(0));
@@ -43,24 +36,17 @@ namespace PersonalBudget.Tests
         public void CostListShowsChosenPeriodAndRefusesReversedOne()
         {
             decimal[] shown = null;
-            When<SelectCostArticleForm>(sf =>
+            InCostForm(cf =>
             {
-                When<CostForm>(cf =>
+                When<PeriodForm>(f =>
                 {
-                    When<PeriodForm>(f =>
-                    {
-                        AnswerMessage();
-                        SetPeriod(f, End2008, Start2008);
-                        SetPeriod(f, Start2008, End2008);
-                    });
-                    Click(cf, "MenuItem_Period");
-                    shown = Ctl<ListView>(cf, "listviewCostItems").Items.Cast<ListViewItem>().Select(i => Money(i.SubItems[2].Text)).ToArray();
-                    Click(cf, "MenuItem_Close");
+                    AnswerMessage();
+                    SetPeriod(f, End2008, Start2008);
+                    SetPeriod(f, Start2008, End2008);
                 });
-                SelectArticle(sf, 0, 0);    // Личные финансы / Продукты
-                Click(sf, "MenuItem_Close");
+                Click(cf, "MenuItem_Period");
+                shown = Ctl<ListView>(cf, "listviewCostItems").Items.Cast<ListViewItem>().Select(i => Money(i.SubItems[2].Text)).ToArray();
             });
-            Menu("MenuItem_Cost");
 
             Assert.That(Messages, Is.EqualTo(new[] { "Неверно выбран период!" }));
             Assert.That(shown, Is.EqualTo(Items2008("CostItems", 1)));

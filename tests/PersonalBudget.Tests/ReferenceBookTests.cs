@@ -2,8 +2,12 @@ using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
 using PersonalBudgetPPC.Articles;
+using PersonalBudgetPPC.BankAccounts;
+using PersonalBudgetPPC.Banks;
 using PersonalBudgetPPC.Business;
 using PersonalBudgetPPC.Currency;
+using PersonalBudgetPPC.ProgramSettings;
+using PersonalBudgetPPC.Profits;
 
 namespace PersonalBudget.Tests
 {
@@ -126,6 +130,127 @@ namespace PersonalBudget.Tests
             Assert.That(Messages.Contains("Ошибка! Такая статья доходов уже существует!"), Is.True);
             Assert.That(Names("CostArticles", "ArticleName"), Is.EqualTo(demoCost));
             Assert.That(cost, Is.EqualTo(demoCost));
+        }
+    
+        /// <summary>
+        /// Выбор строки index списка strList формы выбора T (валюта, банк)
+        /// </summary>
+        private void Pick<T>(string strList, int index) where T : Form
+        {
+            When<T>(f =>
+            {
+                Ctl<ListView>(f, strList).Items[index].Selected = true;
+                Click(f, "MenuItem_Select");
+            });
+        }
+
+        [Test]
+        public void BanksAreAddedEditedAndDeletedUnlessUsed()
+        {
+            string[] edited = null;
+            When<BankForm>(bf =>
+            {
+                ListView lv = Ctl<ListView>(bf, "listviewBank");
+                Enter<NewEditBankForm>("txtBankName", "ПриватБанк", "txtBankPlacement", "Украина, г. Днепр");
+                Click(bf, "btnNewBank");
+                lv.Items[1].Selected = true;
+                AnswerMessage(DialogResult.Yes);
+                Enter<NewEditBankForm>("txtBankPlacement", "Украина, г. Киев");
+                Click(bf, "btnEditBank");
+                edited = Db("Bank").Rows.Select(r => r["BankName"] + " (" + r["BankPlacement"] + ")").ToArray();
+                AnswerMessage(DialogResult.Yes);
+                Click(bf, "btnDelBank");
+                lv.Items[0].Selected = true;
+                AnswerMessage(DialogResult.Yes, DialogResult.OK);
+                Click(bf, "btnDelBank");
+                Click(bf, "MenuItem_Close");
+            });
+            Menu("MenuItem_Bank");
+
+            Assert.That(edited, Is.EqualTo(new[] { "УкрБанк (Украина, г. Киев)", "ПриватБанк (Украина, г. Киев)" }));
+            Assert.That(Names("Bank", "BankName"), Is.EqualTo(new[] { "УкрБанк" }));
+            Assert.That(Messages.Last(), Is.EqualTo("Ошибка при удалении банка! Банк используется в справочнике банковских счетов."));
+        }
+
+        [Test]
+        public void BankAccountIsAddedWithPickedCurrencyEditedAndDeleted()
+        {
+            string[] added = null, edited = null, listed = null;
+            When<BankAccountForm>(af =>
+            {
+                When<NewEditBankAccountForm>(f =>
+                {
+                    Ctl<TextBox>(f, "txtAccountName").Text = "Депозит";
+                    Ctl<TextBox>(f, "txtAccountNumber").Text = "777";
+                    Pick<CurrencyForm>("listviewCurrency", 1);
+                    Click(f, "btnCurrency");
+                    Pick<BankForm>("listviewBank", 0);
+                    Click(f, "btnBank");
+                    Click(f, "MenuItem_OK");
+                });
+                Click(af, "btnNewAccount");
+                added = Db("BankAccount").Rows.Select(r => r["AccountName"] + "/" + r["AccountNumber"] + "/" + r["CurrencyID"] + "/" + r["BankID"]).ToArray();
+                AnswerMessage(DialogResult.Yes);
+                Enter<NewEditBankAccountForm>("txtAccountName", "Депозит (USD)");
+                Click(af, "btnEditAccount");
+                edited = Names("BankAccount", "AccountName");
+                listed = Ctl<ListView>(af, "listviewBankAccount").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                AnswerMessage(DialogResult.Yes);
+                Click(af, "btnDelAccount");
+                Click(af, "MenuItem_Close");
+            });
+            Menu("MenuItem_BankAccount");
+
+            Assert.That(added.Last(), Is.EqualTo("Депозит/777/2/1"));
+            Assert.That(edited, Is.EqualTo(new[] { "Текущий (UAH)", "Текущий (USD)", "Депозит (USD)" }));
+            Assert.That(listed, Is.EqualTo(edited));
+            Assert.That(Names("BankAccount", "AccountName"), Is.EqualTo(new[] { "Текущий (UAH)", "Текущий (USD)" }));
+        }
+    
+        /// <summary>
+        /// Валюта, с которой открывается новый доход
+        /// </summary>
+        private string NewProfitCurrency()
+        {
+            string abr = null;
+            InProfitForm(pf =>
+            {
+                When<NewEditProfitItemForm>(f =>
+                {
+                    abr = Ctl<TextBox>(f, "txtCurrencyABR").Text;
+                    Click(f, "btnCancel");
+                });
+                Click(pf, "MenuItem_NewProfit");
+            });
+            return abr;
+        }
+
+        [Test]
+        public void DefaultCurrencyIsSetAndCleared()
+        {
+            string shown = null;
+            When<SettingForm>(f =>
+            {
+                Pick<CurrencyForm>("listviewCurrency", 1);
+                Click(f, "btnCurrency");
+                shown = Ctl<TextBox>(f, "txtCurrency").Text;
+                Click(f, "MenuItem_Close");
+            });
+            Menu("MenuItem_Settings");
+
+            Assert.That(shown, Is.EqualTo("USD (Американский доллар)"));
+            Assert.That(Db("MainCurrency").Rows.Single()["CurrencyID"], Is.EqualTo(2));
+            Assert.That(NewProfitCurrency(), Is.EqualTo("USD"));
+
+            When<SettingForm>(f =>
+            {
+                Click(f, "btnClearDefaultCurrency");
+                Click(f, "MenuItem_Close");
+            });
+            Menu("MenuItem_Settings");
+
+            Assert.That(Db("MainCurrency").Rows, Is.Empty);
+            Assert.That(NewProfitCurrency(), Is.Empty);
         }
     }
 }

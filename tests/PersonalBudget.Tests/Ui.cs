@@ -6,6 +6,8 @@ using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 using PersonalBudgetPPC;
+using PersonalBudgetPPC.Costs;
+using PersonalBudgetPPC.Profits;
 using PersonalBudgetPPC.Reports;
 using PersonalBudgetPPC.Reports.DynamicReports;
 using PersonalBudgetPPC.Reports.TotalReports;
@@ -96,15 +98,17 @@ namespace PersonalBudget.Tests
         }
 
         /// <summary>
-        /// Ответить на следующее окно сообщения кнопкой result, запомнив его текст
+        /// Ответить на следующие окна сообщений кнопками results (по умолчанию OK), запомнив их тексты
         /// </summary>
-        protected void AnswerMessage(DialogResult result = DialogResult.OK)
+        protected void AnswerMessage(params DialogResult[] results)
         {
             When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
                 Messages.Add((string)Field(f, "msgbox_text"));
-                f.DialogResult = result;
+                f.DialogResult = results.Length > 0 ? results[0] : DialogResult.OK;
                 f.Close();
+                if (results.Length > 1)
+                    AnswerMessage(results.Skip(1).ToArray());
             });
         }
 
@@ -173,6 +177,42 @@ namespace PersonalBudget.Tests
             TreeView tv = Ctl<TreeView>(f, "treeviewBusiness");
             tv.SelectedNode = tv.Nodes[business].Nodes[article];
             Click(f, "MenuItem_Select");
+        }
+
+        /// <summary>
+        /// Доходы: форма доходов статьи "Личные финансы / Основная зарплата"
+        /// </summary>
+        protected void InProfitForm(Action<ProfitForm> act)
+        {
+            When<SelectProfitArticleForm>(sf =>
+            {
+                When<ProfitForm>(pf =>
+                {
+                    act(pf);
+                    Click(pf, "MenuItem_Close");
+                });
+                SelectArticle(sf, 0, 1);
+                Click(sf, "MenuItem_Close");
+            });
+            Menu("MenuItem_Profit");
+        }
+
+        /// <summary>
+        /// Расходы: форма расходов статьи "Личные финансы / Продукты"
+        /// </summary>
+        protected void InCostForm(Action<CostForm> act)
+        {
+            When<SelectCostArticleForm>(sf =>
+            {
+                When<CostForm>(cf =>
+                {
+                    act(cf);
+                    Click(cf, "MenuItem_Close");
+                });
+                SelectArticle(sf, 0, 0);
+                Click(sf, "MenuItem_Close");
+            });
+            Menu("MenuItem_Cost");
         }
 
         /// <summary>
