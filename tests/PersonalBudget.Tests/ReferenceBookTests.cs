@@ -132,18 +132,6 @@ namespace PersonalBudget.Tests
             Assert.That(cost, Is.EqualTo(demoCost));
         }
     
-        /// <summary>
-        /// Выбор строки index списка strList формы выбора T (валюта, банк)
-        /// </summary>
-        private void Pick<T>(string strList, int index) where T : Form
-        {
-            When<T>(f =>
-            {
-                Ctl<ListView>(f, strList).Items[index].Selected = true;
-                Click(f, "MenuItem_Select");
-            });
-        }
-
         [Test]
         public void BanksAreAddedEditedAndDeletedUnlessUsed()
         {

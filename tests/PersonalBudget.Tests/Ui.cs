@@ -133,6 +133,8 @@ namespace PersonalBudget.Tests
             object c = Field(form, name);
             if (c is MenuItem)
                 ((MenuItem)c).PerformClick();
+            else if (c is RadioButton)
+                ((RadioButton)c).PerformClick();
             else
                 ((Button)c).PerformClick();
         }
@@ -151,6 +153,18 @@ namespace PersonalBudget.Tests
                 Click(f, "MenuItem_OK");
                 if (f.DialogResult == DialogResult.None)
                     Click(f, "MenuItem_Cancel");
+            });
+        }
+
+        /// <summary>
+        /// Выбор строки index списка strList формы выбора T (валюта, банк, счет)
+        /// </summary>
+        protected void Pick<T>(string strList, int index) where T : Form
+        {
+            When<T>(f =>
+            {
+                Ctl<ListView>(f, strList).Items[index].Selected = true;
+                Click(f, "MenuItem_Select");
             });
         }
 
