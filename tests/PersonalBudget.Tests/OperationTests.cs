@@ -6,6 +6,8 @@ using PersonalBudgetPPC;
 using PersonalBudgetPPC.BankAccounts;
 using PersonalBudgetPPC.Costs;
 using PersonalBudgetPPC.Currency;
+using PersonalBudgetPPC.Money;
+using PersonalBudgetPPC.Rolls;
 using PersonalBudgetPPC.ProgramSettings;
 using PersonalBudgetPPC.UserControls;
 using PersonalBudgetPPC.Profits;
@@ -155,6 +157,103 @@ namespace PersonalBudget.Tests
             Assert.That(startCurrency, Is.EqualTo("USD"));
             Assert.That(Messages, Does.Contain("Не введена сумма расхода!"));
             Assert.That(Today("CostItems", 1), Is.EqualTo(new[] { "350.00/2/2" }));
+        }
+    
+        /// <summary>
+        /// Журнал за 2008 год: по закладке-валюте "ABR: строк=..., итого=..."
+        /// </summary>
+        private string[] Roll(string menu, int column)
+        {
+            string[] tabs = null;
+            When<RollParamForm>(f => SetPeriod(f, Start2008, End2008));
+            When<RollForm>(f =>
+            {
+                tabs = Ctl<TabControl>(f, "tabctrlRoll").TabPages.Cast<TabPage>().Select(t =>
+                {
+                    RollsUserCtrl roll = (RollsUserCtrl)t.Controls[0];
+                    decimal rows = roll.RollDetail.Items.Cast<ListViewItem>().Sum(i => Money(i.SubItems[column].Text));
+                    return t.Text + ": " + roll.RollDetail.Items.Count + " " + Fixed(rows) + " " + Fixed(Money(roll.TotalSum.Text.Substring("Итого: ".Length)));
+                }).ToArray();
+                f.Close();
+            });
+            Menu(menu);
+            return tabs;
+        }
+
+        private string[] Expected2008(string items, string articles)
+        {
+            var ids = Db(articles).Rows.Where(a => (int)a["BusinessID"] == 1).Select(a => (int)a["ArticleID"]).ToList();
+            return Db("Currency").Rows.Select(c =>
+            {
+                var rows = Db(items).Rows.Where(r => ids.Contains((int)r["ArticleID"]) && r["CurrencyID"].Equals(c["CurrencyID"])
+                    && ((DateTime)r["ItemDate"]).Year == 2008).ToList();
+                decimal sum = rows.Sum(r => (decimal)r["ItemSum"]);
+                return c["CurrencyABR"] + ": " + rows.Count + " " + Fixed(sum) + " " + Fixed(sum);
+            }).ToArray();
+        }
+
+        [Test]
+        public void RollsShowItemsOfPeriodPerCurrency()
+        {
+            Assert.That(Roll("MenuItem_ProfitRoll", 1), Is.EqualTo(Expected2008("ProfitItems", "ProfitArticles")));
+            Assert.That(Roll("MenuItem_CostRoll", 2), Is.EqualTo(Expected2008("CostItems", "CostArticles")));
+        }
+
+        /// <summary>
+        /// Остаток денег на дату по таблицам базы: счет -1 - наличные в валюте currency
+        /// </summary>
+        private decimal Balance(int account, int currency, DateTime date)
+        {
+            Func<object, object, bool> mine = (acc, cur) => (int)acc == account && (account != -1 || (int)cur == currency);
+            Func<System.Data.DataRow, string, bool> upto = (r, col) => ((DateTime)r[col]).Date <= date;
+            decimal s = Db("ProfitItems").Rows.Where(r => upto(r, "ItemDate") && mine(r["AccountID"], r["CurrencyID"])).Sum(r => (decimal)r["ItemSum"])
+                - Db("CostItems").Rows.Where(r => upto(r, "ItemDate") && mine(r["AccountID"], r["CurrencyID"])).Sum(r => (decimal)r["ItemSum"]);
+            foreach (var r in Db("CurrencyConvert").Rows.Where(r => upto(r, "ConvertDate")))
+            {
+                decimal sum = (decimal)r["CurrencySum"], paid = sum * (decimal)r["Kurs"];
+                bool buy = (int)r["OperationType"] == 1;
+                if (mine(r["InAccountID"], r["InCurrencyID"])) s += buy ? sum : paid;
+                if (mine(r["OutAccountID"], r["OutCurrencyID"])) s -= buy ? paid : sum;
+            }
+            foreach (var r in Db("PaymentMoneyStores").Rows.Where(r => upto(r, "PaymentDate")))
+            {
+                bool start = r["OutAccountID"].Equals(r["InAccountID"]) && r["OutCurrencyID"].Equals(r["InCurrencyID"]);
+                if (mine(r["InAccountID"], r["InCurrencyID"])) s += (decimal)r["PaymentSum"];
+                if (mine(r["OutAccountID"], r["OutCurrencyID"]) && !start) s -= (decimal)r["PaymentSum"];
+            }
+            foreach (var d in Db("CreditDogovors").Rows)
+                foreach (var p in Db("CreditPayments").Rows.Where(p => p["DogovorID"].Equals(d["DogovorID"]) && upto(p, "PaymentDate") && mine(p["AccountID"], d["CurrencyID"])))
+                    s += (int)p["PaymentType"] == 0 ? (decimal)p["PaymentSum"] : -(decimal)p["PaymentSum"];
+            return s;
+        }
+
+        /// <summary>
+        /// Денежные средства на дату: строки "название=остаток" и ожидаемые по таблицам
+        /// </summary>
+        private void Saldo(DateTime date, out string[] shown, out string[] expected)
+        {
+            string[] rows = null;
+            When<SaldoMoneyForm>(f =>
+            {
+                Ctl<DateTimePicker>(f, "datetimeDate").Value = date;
+                rows = Ctl<ListView>(f, "listviewMoneyStore").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + Money(i.SubItems[1].Text)).ToArray();
+                Click(f, "MenuItem_Close");
+            });
+            Menu("MenuItem_SaldoMoney");
+            shown = rows;
+            expected = Db("Currency").Rows.Select(c => "Наличные=" + Fixed(Balance(-1, (int)c["CurrencyID"], date)))
+                .Concat(Db("BankAccount").Rows.Select(a => "Счет <" + a["AccountName"] + ">=" + Fixed(Balance((int)a["AccountID"], (int)a["CurrencyID"], date)))).ToArray();
+        }
+
+        private static string Fixed(decimal d) { return d.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture); }
+
+        [Test]
+        public void SaldoMoneyShowsBalancesAtDate()
+        {
+            Saldo(new DateTime(2008, 6, 30), out string[] shown, out string[] expected);
+            Assert.That(shown, Is.EqualTo(expected));
+            Saldo(DateTime.Today, out shown, out expected);
+            Assert.That(shown, Is.EqualTo(expected));
         }
     }
 }
