@@ -255,5 +255,46 @@ namespace PersonalBudget.Tests
             Saldo(DateTime.Today, out shown, out expected);
             Assert.That(shown, Is.EqualTo(expected));
         }
+    
+        [Test]
+        public void StartBalanceAndTransferChangeBothAccounts()
+        {
+            Db("BankAccount").Table.Rows.Add(null, "Карта (UAH)", "999", 1, 1);
+            decimal current = Balance(1, 1, DateTime.Today);
+            When<TransferMoneyForm>(tf =>
+            {
+                When<NewStartSaldoMoneyForm>(f =>
+                {
+                    Ctl<DecimalInputTxtBox>(f, "decimalinputSum").Text = "1000,00";
+                    Click(f, "radbtnBankAccount");
+                    Pick<BankAccountForm>("listviewBankAccount", 2);
+                    Click(f, "btnBankAccount");
+                    Click(f, "MenuItem_OK");
+                });
+                Click(tf, "btnNewSaldo");
+                Ctl<TabControl>(tf, "tabctrlTransferMoney").SelectedIndex = 1;
+                When<NewTransferMoneyForm>(f =>
+                {
+                    Ctl<DecimalInputTxtBox>(f, "decimalinputSum").Text = "300,00";
+                    Pick<BankAccountForm>("listviewBankAccount", 2);
+                    Click(f, "btnOutBankAccount");
+                    AnswerMessage();
+                    Pick<BankAccountForm>("listviewBankAccount", 1);      // USD
+                    Click(f, "btnInBankAccount");
+                    Pick<BankAccountForm>("listviewBankAccount", 0);
+                    Click(f, "btnInBankAccount");
+                    Click(f, "MenuItem_OK");
+                });
+                Click(tf, "btnNewTransfer");
+                Click(tf, "MenuItem_Close");
+            });
+            Menu("MenuItem_TransferMoney");
+
+            Assert.That(Messages, Is.EqualTo(new[] { "Счет получения имеет другую валюту!" }));
+            Saldo(DateTime.Today, out string[] shown, out string[] expected);
+            Assert.That(shown, Is.EqualTo(expected));
+            Assert.That(shown, Does.Contain("Счет <Карта (UAH)>=700.00"));
+            Assert.That(shown, Does.Contain("Счет <Текущий (UAH)>=" + Fixed(current + 300)));
+        }
     }
 }
