@@ -4,7 +4,10 @@ using System.Windows.Forms;
 using NUnit.Framework;
 using PersonalBudgetPPC;
 using PersonalBudgetPPC.BankAccounts;
+using PersonalBudgetPPC.Banks;
+using PersonalBudgetPPC.Business;
 using PersonalBudgetPPC.Costs;
+using PersonalBudgetPPC.Credits;
 using PersonalBudgetPPC.Currency;
 using PersonalBudgetPPC.Money;
 using PersonalBudgetPPC.Rolls;
@@ -295,6 +298,103 @@ namespace PersonalBudget.Tests
             Assert.That(shown, Is.EqualTo(expected));
             Assert.That(shown, Does.Contain("Счет <Карта (UAH)>=700.00"));
             Assert.That(shown, Does.Contain("Счет <Текущий (UAH)>=" + Fixed(current + 300)));
+        }
+    
+        [Test]
+        public void CreditContractIsAddedEditedDeletedUnlessPaid()
+        {
+            string[] added = null, edited = null;
+            When<CreditDogovorForm>(df =>
+            {
+                ListView lv = Ctl<ListView>(df, "listviewDogovors");
+                When<NewEditCreditDogovorForm>(f =>
+                {
+                    Ctl<TextBox>(f, "txtDogovorNumber").Text = "456";
+                    Pick<BankForm>("listviewBank", 0);
+                    Click(f, "btnBank");
+                    Pick<CurrencyForm>("listviewCurrency", 1);
+                    Click(f, "btnCurrency");
+                    Ctl<IntegerInputTxtBox>(f, "integerinputCreditPeriod").Text = "24";
+                    Ctl<DecimalInputTxtBox>(f, "decimalinputCreditSum").Text = "5000,00";
+                    Ctl<DecimalInputTxtBox>(f, "decimalCreditPercent").Text = "12,00";
+                    When<BusinessForm>(b =>
+                    {
+                        TreeView tv = Ctl<TreeView>(b, "treeviewBusiness");
+                        tv.SelectedNode = tv.Nodes[0].Nodes[1];
+                        Click(b, "MenuItem_Select");
+                    });
+                    Click(f, "btnBusiness");
+                    Click(f, "MenuItem_OK");
+                });
+                Click(df, "btnNewDogovor");
+                added = Db("CreditDogovors").Rows.Select(r => r["DogovorNumber"] + "/" + r["BankID"] + "/" + r["CurrencyID"] + "/" + r["CreditPeriod"]
+                    + "/" + Fixed((decimal)r["CreditSum"]) + "/" + Fixed((decimal)r["CreditPercent"]) + "/" + r["BusinessID"]).ToArray();
+                AnswerMessage(DialogResult.Yes);
+                Enter<NewEditCreditDogovorForm>("txtDogovorNumber", "456-A");
+                Click(df, "btnEditDogovor");
+                edited = Names("CreditDogovors", "DogovorNumber");
+                AnswerMessage(DialogResult.Yes);
+                Click(df, "btnDelDogovor");
+                lv.Items[0].Selected = true;
+                AnswerMessage(DialogResult.Yes, DialogResult.OK);
+                Click(df, "btnDelDogovor");
+                Click(df, "MenuItem_Close");
+            });
+            Menu("MenuItem_CreditDogovor");
+
+            Assert.That(added.Last(), Is.EqualTo("456/1/2/24/5000.00/12.00/2"));
+            Assert.That(edited, Is.EqualTo(new[] { "123", "456-A" }));
+            Assert.That(Names("CreditDogovors", "DogovorNumber"), Is.EqualTo(new[] { "123" }));
+            Assert.That(Messages.Last(), Is.EqualTo("Ошибка при удалении кредитного договора! По договору существуют платежи."));
+        }
+    
+        [Test]
+        public void CreditPaymentIsAddedCalculatedAndDeleted()
+        {
+            int listed = 0, afterAdd = 0, afterDel = 0;
+            string[] calc = null;
+            When<CreditPaymentForm>(f =>
+            {
+                ListView lv = Ctl<ListView>(f, "listviewPayments");
+                When<CreditDogovorForm>(d => Click(d, "MenuItem_Select"));
+                Click(f, "btnDogovor");
+                When<PeriodForm>(p => SetPeriod(p, Start2008, End2008));
+                Click(f, "btnPeriod");
+                listed = lv.Items.Count;
+                When<NewEditCreditPaymentForm>(p =>
+                {
+                    AnswerMessage();
+                    Ctl<DateTimePicker>(p, "datetimeDate").Value = new DateTime(2007, 12, 1);
+                    Click(p, "MenuItem_OK");
+                    Ctl<DateTimePicker>(p, "datetimeDate").Value = End2008;
+                    Ctl<ComboBox>(p, "cbPaymentType").SelectedIndex = 1;
+                    Ctl<DecimalInputTxtBox>(p, "decimalinputSum").Text = "500,00";
+                    Click(p, "MenuItem_OK");
+                });
+                Click(f, "btnNewPayment");
+                afterAdd = lv.Items.Count;
+                When<CreditCalculationForm>(c =>
+                {
+                    calc = new[] { "txtStartSaldoSum", "txtCreditSum", "txtPaymentBodySum", "txtPaymentPercentSum", "txtEndSaldoSum" }
+                        .Select(n => Fixed(Money(Ctl<TextBox>(c, n).Text))).ToArray();
+                    Click(c, "MenuItem_Close");
+                });
+                Click(f, "btnCreditCalculation");
+                AnswerMessage(DialogResult.Yes);
+                Click(f, "btnDelPayment");
+                afterDel = lv.Items.Count;
+                Click(f, "btnClose");
+            });
+            Menu("MenuItem_CreditPayment");
+
+            Assert.That(Messages.First(), Is.EqualTo("Ошибка! Дата платежа раньше даты договора."));
+            var pays = Db("CreditPayments").Rows.Where(p => (int)p["DogovorID"] == 1 && ((DateTime)p["PaymentDate"]).Year == 2008).ToList();
+            Assert.That(listed, Is.EqualTo(pays.Count));
+            Assert.That(afterAdd, Is.EqualTo(listed + 1));
+            Assert.That(afterDel, Is.EqualTo(listed));
+            Func<int, decimal> sum = type => pays.Where(p => (int)p["PaymentType"] == type).Sum(p => (decimal)p["PaymentSum"]);
+            decimal body = sum(1) + 500;
+            Assert.That(calc, Is.EqualTo(new[] { Fixed(0), Fixed(sum(0)), Fixed(body), Fixed(sum(2)), Fixed(sum(0) - body) }));
         }
     }
 }
