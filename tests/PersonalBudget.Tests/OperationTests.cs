@@ -9,6 +9,7 @@ using PersonalBudgetPPC.Business;
 using PersonalBudgetPPC.Costs;
 using PersonalBudgetPPC.Credits;
 using PersonalBudgetPPC.Currency;
+using PersonalBudgetPPC.CurrencyConvert;
 using PersonalBudgetPPC.Money;
 using PersonalBudgetPPC.Rolls;
 using PersonalBudgetPPC.ProgramSettings;
@@ -395,6 +396,53 @@ namespace PersonalBudget.Tests
             Func<int, decimal> sum = type => pays.Where(p => (int)p["PaymentType"] == type).Sum(p => (decimal)p["PaymentSum"]);
             decimal body = sum(1) + 500;
             Assert.That(calc, Is.EqualTo(new[] { Fixed(0), Fixed(sum(0)), Fixed(body), Fixed(sum(2)), Fixed(sum(0) - body) }));
+        }
+    
+        /// <summary>
+        /// Ввод конвертации: расход - наличные валюты outCurrency, приход - счет inAccount; сумма, курс, деятельность
+        /// </summary>
+        private void EnterConvert<T>(string strKind, int outCurrency, int inAccount, string sum, string kurs) where T : Form
+        {
+            When<T>(f =>
+            {
+                Pick<CurrencyForm>("listviewCurrency", outCurrency);
+                Click(f, "btnOutCurrency");
+                Click(f, "radbtnInBankAccount");
+                Pick<BankAccountForm>("listviewBankAccount", inAccount);
+                Click(f, "btnInBankAccount");
+                Ctl<DecimalInputTxtBox>(f, "decimalinput" + strKind + "CurrencySum").Text = sum;
+                Ctl<DecimalInputTxtBox>(f, "decimalinput" + strKind + "Kurs").Text = kurs;
+                When<BusinessForm>(b =>
+                {
+                    TreeView tv = Ctl<TreeView>(b, "treeviewBusiness");
+                    tv.SelectedNode = tv.Nodes[0].Nodes[0];
+                    Click(b, "MenuItem_Select");
+                });
+                Click(f, "btnBusiness");
+                Click(f, "MenuItem_OK");
+            });
+        }
+
+        [Test]
+        public void SaleAndPurchaseOfCurrencyChangeBalances()
+        {
+            decimal cashUah = Balance(-1, 1, DateTime.Today), cashUsd = Balance(-1, 2, DateTime.Today);
+            decimal accUah = Balance(1, 1, DateTime.Today), accUsd = Balance(2, 2, DateTime.Today);
+            When<CurrencyConvertForm>(f =>
+            {
+                EnterConvert<NewEditSaleCurrencyForm>("Sale", 1, 0, "100,00", "5,2000");       // продажа 100 USD на счет UAH
+                Click(f, "btnNewSaleCurrency");
+                Ctl<TabControl>(f, "tabctrlCurrencyConvert").SelectedIndex = 1;
+                EnterConvert<NewEditBuyCurrencyForm>("Buy", 0, 1, "50,00", "5,1000");          // покупка 50 USD на счет USD за наличные UAH
+                Click(f, "btnNewBuyCurrency");
+                Click(f, "btnClose");
+            });
+            Menu("MenuItem_CurrencyConvert");
+
+            Saldo(DateTime.Today, out string[] shown, out string[] expected);
+            Assert.That(shown, Is.EqualTo(expected));
+            Assert.That(shown, Is.EqualTo(new[] { "Наличные=" + Fixed(cashUah - 255), "Наличные=" + Fixed(cashUsd - 100),
+                "Счет <Текущий (UAH)>=" + Fixed(accUah + 520), "Счет <Текущий (USD)>=" + Fixed(accUsd + 50) }));
         }
     }
 }
