@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using NUnit.Framework;
 using PersonalBudgetPPC;
 using PersonalBudgetPPC.BankAccounts;
+using PersonalBudgetPPC.Budget;
 using PersonalBudgetPPC.Banks;
 using PersonalBudgetPPC.Business;
 using PersonalBudgetPPC.Costs;
@@ -443,6 +444,40 @@ namespace PersonalBudget.Tests
             Assert.That(shown, Is.EqualTo(expected));
             Assert.That(shown, Is.EqualTo(new[] { "Наличные=" + Fixed(cashUah - 255), "Наличные=" + Fixed(cashUsd - 100),
                 "Счет <Текущий (UAH)>=" + Fixed(accUah + 520), "Счет <Текущий (USD)>=" + Fixed(accUsd + 50) }));
+        }
+    
+        [Test]
+        public void BudgetOfPeriodAgreesWithItems()
+        {
+            // второй договор в UAH с кредитом наличными и второй счет в UAH с доходом
+            Db("CreditDogovors").Table.Rows.Add(null, new DateTime(2008, 7, 1), "789", 1, 1, 6, 1, 1000m, 10m, "", 1);
+            Db("CreditPayments").Table.Rows.Add(null, new DateTime(2008, 7, 1), 1000m, 0, "", -1, 2);
+            Db("BankAccount").Table.Rows.Add(null, "Карта (UAH)", "999", 1, 1);
+            Db("ProfitItems").Table.Rows.Add(null, new DateTime(2008, 8, 1), 400m, "", 2, 1, 3);
+            string[][] tabs = null;
+            When<BudgetParamForm>(f => SetPeriod(f, Start2008, End2008));
+            When<BudgetForm>(f =>
+            {
+                tabs = Ctl<TabControl>(f, "tabctrlBudget").TabPages.Cast<TabPage>().Select(t =>
+                    ((BudgetUserCtrl)t.Controls[0]).BudgetDetail.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text == "" ? "" : Fixed(Money(i.SubItems[1].Text))).ToArray()).ToArray();
+                f.Close();
+            });
+            Menu("MenuItem_Budget");
+
+            DateTime before = Start2008.AddDays(-1);
+            foreach (var c in Db("Currency").Rows)
+            {
+                int cur = (int)c["CurrencyID"];
+                string[] tab = tabs[cur - 1];
+                var accounts = Db("BankAccount").Rows.Where(a => (int)a["CurrencyID"] == cur).Select(a => (int)a["AccountID"]).ToList();
+                Func<DateTime, decimal> cash = d => Balance(-1, cur, d), noncash = d => accounts.Sum(a => Balance(a, cur, d));
+                decimal credits = Db("CreditPayments").Rows.Where(p => (int)p["PaymentType"] == 0 && (int)p["AccountID"] == -1 && ((DateTime)p["PaymentDate"]).Year == 2008
+                    && Db("CreditDogovors").Rows.Any(d => d["DogovorID"].Equals(p["DogovorID"]) && (int)d["CurrencyID"] == cur)).Sum(p => (decimal)p["PaymentSum"]);
+                Assert.That(new[] { tab[7], tab[12], tab[18], tab[21], tab[32] },
+                    Is.EqualTo(new[] { cash(before), credits, cash(End2008), noncash(before), noncash(End2008) }.Select(Fixed)), c["CurrencyABR"].ToString());
+                Assert.That(Money(tab[7]) + Money(tab[8]) - Money(tab[13]), Is.EqualTo(Money(tab[18])));
+                Assert.That(Money(tab[1]) + Money(tab[2]) - Money(tab[3]), Is.EqualTo(Money(tab[4])));
+            }
         }
     }
 }

@@ -435,7 +435,7 @@ namespace PersonalBudgetPPC.Budget
             CalcMovements(iCurrencyID, iAccountID, true, out IncomeD, out BuyCurrencyD, out ConvertInD, out CreditGottenD,
                 out ExpenseD, out SellCurrencyD, out ConvertOutD, out CreditRepaidD);
             decimal BeginPeriodD = (IncomeD + BuyCurrencyD + ConvertInD + CreditGottenD) - (ExpenseD + SellCurrencyD + ConvertOutD + CreditRepaidD);
-            lvDetail.Items[iFirstItem].SubItems[1].Text = MainForm.SetRound(BeginPeriodD, 2);
+            AddSum(lvDetail, iFirstItem, BeginPeriodD);
 
             // Движение средств за период
             CalcMovements(iCurrencyID, iAccountID, false, out IncomeD, out BuyCurrencyD, out ConvertInD, out CreditGottenD,
@@ -443,17 +443,24 @@ namespace PersonalBudgetPPC.Budget
             decimal TotalIncomeD = IncomeD + BuyCurrencyD + ConvertInD + CreditGottenD;
             decimal TotalExpenseD = ExpenseD + SellCurrencyD + ConvertOutD + CreditRepaidD;
 
-            lvDetail.Items[iFirstItem + 1].SubItems[1].Text = MainForm.SetRound(TotalIncomeD, 2);
-            lvDetail.Items[iFirstItem + 2].SubItems[1].Text = MainForm.SetRound(IncomeD, 2);
-            lvDetail.Items[iFirstItem + 3].SubItems[1].Text = MainForm.SetRound(BuyCurrencyD, 2);
-            lvDetail.Items[iFirstItem + 4].SubItems[1].Text = MainForm.SetRound(ConvertInD, 2);
-            lvDetail.Items[iFirstItem + 5].SubItems[1].Text = MainForm.SetRound(CreditGottenD, 2);
-            lvDetail.Items[iFirstItem + 6].SubItems[1].Text = MainForm.SetRound(TotalExpenseD, 2);
-            lvDetail.Items[iFirstItem + 7].SubItems[1].Text = MainForm.SetRound(ExpenseD, 2);
-            lvDetail.Items[iFirstItem + 8].SubItems[1].Text = MainForm.SetRound(SellCurrencyD, 2);
-            lvDetail.Items[iFirstItem + 9].SubItems[1].Text = MainForm.SetRound(ConvertOutD, 2);
-            lvDetail.Items[iFirstItem + 10].SubItems[1].Text = MainForm.SetRound(CreditRepaidD, 2);
-            lvDetail.Items[iFirstItem + 11].SubItems[1].Text = MainForm.SetRound(BeginPeriodD + TotalIncomeD - TotalExpenseD, 2);
+            AddSum(lvDetail, iFirstItem + 1, TotalIncomeD);
+            AddSum(lvDetail, iFirstItem + 2, IncomeD);
+            AddSum(lvDetail, iFirstItem + 3, BuyCurrencyD);
+            AddSum(lvDetail, iFirstItem + 4, ConvertInD);
+            AddSum(lvDetail, iFirstItem + 5, CreditGottenD);
+            AddSum(lvDetail, iFirstItem + 6, TotalExpenseD);
+            AddSum(lvDetail, iFirstItem + 7, ExpenseD);
+            AddSum(lvDetail, iFirstItem + 8, SellCurrencyD);
+            AddSum(lvDetail, iFirstItem + 9, ConvertOutD);
+            AddSum(lvDetail, iFirstItem + 10, CreditRepaidD);
+            AddSum(lvDetail, iFirstItem + 11, BeginPeriodD + TotalIncomeD - TotalExpenseD);
+        }
+
+        // Прибавление суммы к строке блока: безналичных счетов в валюте вкладки может быть несколько
+        private static void AddSum(System.Windows.Forms.ListView lvDetail, int iItem, decimal Sum)
+        {
+            string strSum = lvDetail.Items[iItem].SubItems[1].Text.Replace(",", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+            lvDetail.Items[iItem].SubItems[1].Text = MainForm.SetRound(Convert.ToDecimal(strSum) + Sum, 2);
         }
 
         // Суммы по видам операций до начала периода (bBeforePeriod) либо внутри периода
@@ -517,7 +524,7 @@ namespace PersonalBudgetPPC.Budget
                     foreach (System.Data.DataRow row in tblCreditSub.Rows)
                     {
                         int iType = (int)row[3];
-                        if ((iType == 0 || iType == 1 || iType == 2) && iAccountID == (int)row[5] && IsInPeriod(row[1], bBeforePeriod))
+                        if ((iType == 0 || iType == 1 || iType == 2) && (int)rowCredit[0] == (int)row[6] && iAccountID == (int)row[5] && IsInPeriod(row[1], bBeforePeriod))
                         {
                             if (iType == 0)
                                 CreditGottenD += (decimal)row[2];
