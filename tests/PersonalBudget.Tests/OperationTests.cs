@@ -70,7 +70,7 @@ namespace PersonalBudget.Tests
         private string[] Today(string table, int article)
         {
             return Db(table).Rows.Where(r => (int)r["ArticleID"] == article && ((DateTime)r["ItemDate"]).Date == DateTime.Today)
-                .Select(r => ((decimal)r["ItemSum"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "/" + r["CurrencyID"] + "/" + r["AccountID"]).ToArray();
+                .Select(r => Fixed((decimal)r["ItemSum"]) + "/" + r["CurrencyID"] + "/" + r["AccountID"]).ToArray();
         }
 
         /// <summary>
@@ -250,7 +250,6 @@ namespace PersonalBudget.Tests
                 .Concat(Db("BankAccount").Rows.Select(a => "Счет <" + a["AccountName"] + ">=" + Fixed(Balance((int)a["AccountID"], (int)a["CurrencyID"], date)))).ToArray();
         }
 
-        private static string Fixed(decimal d) { return d.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture); }
 
         [Test]
         public void SaldoMoneyShowsBalancesAtDate()

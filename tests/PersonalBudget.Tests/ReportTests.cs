@@ -10,7 +10,6 @@ namespace PersonalBudget.Tests
 {
     public class ReportTests : UiTest
     {
-        private static string Fixed(decimal d) { return d.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture); }
 
         [Test]
         public void TotalProfitReportSumsArticlesOfPeriod()
@@ -61,10 +60,10 @@ namespace PersonalBudget.Tests
                 Click(vf, "btnClose");
             });
 
-            var quarters = Enumerable.Range(0, 4).Select(q => (q + 1) + " квартал=" + Db("ProfitItems").Rows
+            var quarters = Enumerable.Range(0, 4).Select(q => (q + 1) + " квартал=" + Fixed(Db("ProfitItems").Rows
                 .Where(r => (int)r["ArticleID"] == 2 && (int)r["CurrencyID"] == 1 && ((DateTime)r["ItemDate"]).Year == 2008
                     && (((DateTime)r["ItemDate"]).Month - 1) / 3 == q)
-                .Sum(r => (decimal)r["ItemSum"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+                .Sum(r => (decimal)r["ItemSum"])));
             Assert.That(rows, Is.EqualTo(quarters));
             Assert.That(painted, Is.True);
         }

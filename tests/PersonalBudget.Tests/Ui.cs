@@ -350,6 +350,8 @@ namespace PersonalBudget.Tests
             Click(pf, "MenuItem_OK");
         }
 
+        protected static string Fixed(decimal d) { return d.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture); }
+
         protected static readonly DateTime Start2008 = new DateTime(2008, 1, 1);
         protected static readonly DateTime End2008 = new DateTime(2008, 12, 31);
     }
