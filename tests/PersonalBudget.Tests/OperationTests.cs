@@ -105,11 +105,14 @@ namespace PersonalBudget.Tests
                 ListView lv = Ctl<ListView>(pf, "listviewProfitItems");
                 EnterItem<NewEditProfitItemForm>("150,50", -1, "btnOK", "btnCancel");
                 Click(pf, "MenuItem_NewProfit");
-                EnterItem<NewEditProfitItemForm>("200,00", 0, "btnOK", "btnCancel");
-                Click(pf, "MenuItem_NewProfit");
                 AnswerMessage();
-                EnterItem<NewEditProfitItemForm>(null, -1, "btnOK", "btnCancel");
+                When<NewEditProfitItemForm>(f =>
+                {
+                    Click(f, "btnOK");          // без суммы: отказ, диалог остается открытым
+                    EnterItem<NewEditProfitItemForm>("200,00", 0, "btnOK", "btnCancel");
+                });
                 Click(pf, "MenuItem_NewProfit");
+                Assert.That(lv.Items.Count, Is.EqualTo(2));
                 AnswerMessage(DialogResult.Yes);
                 EnterItem<NewEditProfitItemForm>("250,00", -1, "btnOK", "btnCancel");
                 Click(pf, "MenuItem_EditProfit");       // выбран последний добавленный

@@ -69,8 +69,11 @@ namespace PersonalBudget.Tests
         public void BusinessIsAddedRenamedAndDeleted()
         {
             string[] added = null, renamed = null, shown = null;
+            int[] below = null;
             When<BusinessForm>(bf =>
             {
+                below = new[] { "btnNewBusiness", "btnEditBusiness", "btnDelBusiness" }
+                    .Select(b => Ctl<Button>(bf, b).Bottom - bf.ClientSize.Height).ToArray();
                 TreeView tv = Ctl<TreeView>(bf, "treeviewBusiness");
                 Enter<NewEditBusinessForm>("txtBusinessName", "Дача");
                 Click(bf, "btnNewBusiness");
@@ -89,6 +92,7 @@ namespace PersonalBudget.Tests
             });
             Menu("MenuItem_Business");
 
+            Assert.That(below, Is.All.LessThanOrEqualTo(0), "кнопки ниже клиентской области");
             string[] demo = { "Личные финансы", "Командировки" };
             Assert.That(added, Is.EqualTo(demo.Concat(new[] { "Дача" })));
             Assert.That(renamed, Is.EqualTo(demo.Concat(new[] { "Дача у моря" })));

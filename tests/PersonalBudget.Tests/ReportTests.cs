@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -42,7 +43,7 @@ namespace PersonalBudget.Tests
         public void DynamicProfitReportByQuartersAndDiagram()
         {
             string[] rows = null;
-            bool painted = false;
+            bool painted = false, axis = false;
             Report<DynReportParamForm, DynReportViewForm>(1, pf =>
             {
                 SalaryBy2008Quarters(pf);
@@ -54,6 +55,11 @@ namespace PersonalBudget.Tests
                 {
                     f.Paint += (s, e) => painted = true;
                     f.Refresh();
+                    using (var bmp = new Bitmap(f.ClientSize.Width, f.ClientSize.Height))
+                    {
+                        f.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+                        axis = bmp.GetPixel(bmp.Width / 2, bmp.Height - 20).ToArgb() == Color.Black.ToArgb();   // ось X
+                    }
                     Click(f, "MenuItem_Cancel");
                 });
                 Click(vf, "btnDiagram");
@@ -66,6 +72,7 @@ namespace PersonalBudget.Tests
                 .Sum(r => (decimal)r["ItemSum"])));
             Assert.That(rows, Is.EqualTo(quarters));
             Assert.That(painted, Is.True);
+            Assert.That(axis, Is.True, "ось X вне клиентской области");
         }
 
         [Test]

@@ -199,6 +199,7 @@ namespace PersonalBudgetPPC.Articles
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.BackColor = System.Drawing.Color.Gainsboro;
+			this.Text = "Статьи";
 			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.ControlBox = false;
 			this.Controls.Add(this.cbBusiness);
@@ -206,7 +207,6 @@ namespace PersonalBudgetPPC.Articles
 			this.Controls.Add(this.tabctrlArticles);
 			this.Menu = this.menuMain;
 			this.Name = "ArticleForm";
-			this.Text = "Статьи";
 			this.Load += new System.EventHandler(this.ArticleForm_Load);
 			this.tabctrlArticles.ResumeLayout(false);
 			this.tabpageProfitArticles.ResumeLayout(false);

@@ -644,6 +644,7 @@ namespace PersonalBudgetPPC.Credits	//Панель кредитных догов
 			this.AutoScaleMode=System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll=true;
 			this.BackColor=System.Drawing.Color.Gainsboro;
+			this.Text="Кредитные договора";
 			this.ClientSize=new System.Drawing.Size(240,268);
 			this.ControlBox=false;
 			this.Controls.Add(this.btnDelDogovor);
@@ -653,7 +654,6 @@ namespace PersonalBudgetPPC.Credits	//Панель кредитных догов
 			this.Controls.Add(this.listviewDogovors);
 			this.Menu=this.menuMain;
 			this.Name="CreditDogovorForm";
-			this.Text="Кредитные договора";
 			this.Load+=new System.EventHandler(this.CreditDogovorForm_Load);
 			this.ResumeLayout(false);
 		}

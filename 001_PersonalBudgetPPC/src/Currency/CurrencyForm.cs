@@ -145,6 +145,7 @@ namespace PersonalBudgetPPC.Currency
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.BackColor = System.Drawing.Color.Gainsboro;
+			this.Text = "Валюта";
 			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.ControlBox = false;
 			this.Controls.Add(this.btnDelCurrency);
@@ -153,7 +154,6 @@ namespace PersonalBudgetPPC.Currency
 			this.Controls.Add(this.listviewCurrency);
 			this.Menu = this.menuMain;
 			this.Name = "CurrencyForm";
-			this.Text = "Валюта";
 			this.Load += new System.EventHandler(this.CurrencyForm_Load);
 			this.ResumeLayout(false);
 

@@ -605,6 +605,7 @@ namespace PersonalBudgetPPC.Money
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.BackColor = System.Drawing.Color.Gainsboro;
+			this.Text = "Остаток средств";
 			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.ControlBox = false;
 			this.Controls.Add(this.lbBankAccountParam);
@@ -613,7 +614,6 @@ namespace PersonalBudgetPPC.Money
 			this.Controls.Add(this.label1);
 			this.Menu = this.menuMain;
 			this.Name = "SaldoMoneyForm";
-			this.Text = "Остаток средств";
 			this.Load += new System.EventHandler(this.SaldoMoneyForm_Load);
 			this.ResumeLayout(false);
 

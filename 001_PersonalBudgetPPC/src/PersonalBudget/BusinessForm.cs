@@ -437,6 +437,7 @@ namespace PersonalBudgetPPC.Business
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.Gainsboro;
+            this.Text = "Деятельность";
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.ControlBox = false;
             this.Controls.Add(this.btnDelBusiness);
@@ -445,7 +446,6 @@ namespace PersonalBudgetPPC.Business
             this.Controls.Add(this.treeviewBusiness);
             this.Menu = this.menuMain;
             this.Name = "BusinessForm";
-            this.Text = "Деятельность";
             this.Load += new System.EventHandler(this.BusinessForm_Load);
             this.ResumeLayout(false);
 

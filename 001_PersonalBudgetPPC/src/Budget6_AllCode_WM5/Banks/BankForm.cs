@@ -429,6 +429,7 @@ namespace PersonalBudgetPPC.Banks
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.Gainsboro;
+            this.Text = "Банки";
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.ControlBox = false;
             this.Controls.Add(this.btnDelBank);
@@ -437,7 +438,6 @@ namespace PersonalBudgetPPC.Banks
             this.Controls.Add(this.listviewBank);
             this.Menu = this.menuMain;
             this.Name = "BankForm";
-            this.Text = "Банки";
             this.Load += new System.EventHandler(this.BankForm_Load);
             this.ResumeLayout(false);
 

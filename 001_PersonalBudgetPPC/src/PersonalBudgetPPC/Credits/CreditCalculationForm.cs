@@ -135,6 +135,7 @@ namespace PersonalBudgetPPC.Credits
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			base.AutoScroll = true;
 			this.BackColor = System.Drawing.Color.Gainsboro;
+			this.Text = "Расчет";
 			base.ClientSize = new System.Drawing.Size(240, 268);
 			base.ControlBox = false;
 			base.Controls.Add(this.txtEndSaldoSum);
@@ -150,7 +151,6 @@ namespace PersonalBudgetPPC.Credits
 			base.Controls.Add(this.labelPeriod);
 			base.Menu = this.menuMain;
 			base.Name = "CreditCalculationForm";
-			this.Text = "Расчет";
 			base.Load += new System.EventHandler(this.CreditCalculationForm_Load);
 			base.ResumeLayout(false);
 		}

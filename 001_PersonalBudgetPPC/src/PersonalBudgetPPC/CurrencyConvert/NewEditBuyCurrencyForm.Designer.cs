@@ -430,12 +430,12 @@ namespace PersonalBudgetPPC.CurrencyConvert
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.Gainsboro;
+            this.Text = "Новая покупка";
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.ControlBox = false;
             this.Controls.Add(this.panelMain);
             this.Menu = this.menuMain;
             this.Name = "NewEditBuyCurrencyForm";
-            this.Text = "Новая покупка";
             this.Load += new System.EventHandler(this.NewEditBuyCurrencyForm_Load);
             this.panelMain.ResumeLayout(false);
             this.panel1.ResumeLayout(false);

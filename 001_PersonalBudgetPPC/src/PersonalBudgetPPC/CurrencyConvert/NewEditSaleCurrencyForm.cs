@@ -918,12 +918,12 @@ namespace PersonalBudgetPPC.CurrencyConvert
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.BackColor = System.Drawing.Color.Gainsboro;
+			this.Text = "Новая продажа";
 			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.ControlBox = false;
 			this.Controls.Add(this.panelMain);
 			this.Menu = this.menuMain;
 			this.Name = "NewEditSaleCurrencyForm";
-			this.Text = "Новая продажа";
 			this.Load += new System.EventHandler(this.NewEditSaleCurrencyForm_Load);
 			this.panelMain.ResumeLayout(false);
 			this.panel2.ResumeLayout(false);

@@ -246,6 +246,7 @@ namespace PersonalBudgetPPC.Profits
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.BackColor = System.Drawing.Color.Gainsboro;
+			this.Text = "Доходы";
 			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.ControlBox = false;
 			this.Controls.Add(this.labelPeriod);
@@ -257,7 +258,6 @@ namespace PersonalBudgetPPC.Profits
 			this.Controls.Add(this.label1);
 			this.Menu = this.menuMain;
 			this.Name = "ProfitForm";
-			this.Text = "Доходы";
 			this.Load += new System.EventHandler(this.ProfitForm_Load);
 			this.ResumeLayout(false);
 		}

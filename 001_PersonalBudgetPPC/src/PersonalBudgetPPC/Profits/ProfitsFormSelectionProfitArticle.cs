@@ -129,13 +129,13 @@ namespace PersonalBudgetPPC.Profits
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
       this.AutoScroll = true;
       this.BackColor = System.Drawing.Color.Gainsboro;
+      this.Text = "Доходы";
       this.ClientSize = new System.Drawing.Size(240, 268);
       this.ControlBox = false;
       this.Controls.Add(this.label1);
       this.Controls.Add(this.treeviewBusiness);
       this.Menu = this.menuMain;
       this.Name = "SelectProfitArticleForm";
-      this.Text = "Доходы";
       this.Load += new System.EventHandler(this.SelectProfitArticleForm_Load);
       this.ResumeLayout(false);
 

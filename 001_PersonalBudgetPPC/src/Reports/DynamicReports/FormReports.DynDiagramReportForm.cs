@@ -52,7 +52,7 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
             System.Drawing.Font ftYCoordinates = new System.Drawing.Font("Arial", 7, System.Drawing.FontStyle.Regular);
             System.Drawing.Font ftDateFont = new System.Drawing.Font("Arial", 7, System.Drawing.FontStyle.Regular);
             
-            System.Drawing.Rectangle RepRec = new System.Drawing.Rectangle(0, 0, this.Size.Width, this.Size.Height);
+            System.Drawing.Rectangle RepRec = new System.Drawing.Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
                  
             g.FillRectangle(brReportBack, RepRec);
             g.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black), 10, 20, 10, RepRec.Bottom - 20);

@@ -1019,12 +1019,12 @@ namespace PersonalBudgetPPC.Money
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.Gainsboro;
+            this.Text = "Перевод средств";
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.ControlBox = false;
             this.Controls.Add(this.tabctrlTransferMoney);
             this.Menu = this.menuMain;
             this.Name = "TransferMoneyForm";
-            this.Text = "Перевод средств";
             this.Load += new System.EventHandler(this.TransferMoneyForm_Load);
             this.tabctrlTransferMoney.ResumeLayout(false);
             this.tabpageStartSaldo.ResumeLayout(false);

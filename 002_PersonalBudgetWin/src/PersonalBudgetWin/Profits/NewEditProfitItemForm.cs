@@ -324,7 +324,6 @@ namespace PersonalBudgetPPC.Profits
       // 
       // btnOK
       // 
-      this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.btnOK.Location = new System.Drawing.Point(313, 12);
       this.btnOK.Name = "btnOK";
       this.btnOK.Size = new System.Drawing.Size(75, 23);
@@ -427,6 +426,7 @@ namespace PersonalBudgetPPC.Profits
             MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.No)
           {
             m_bIsDataChanged = false;
+            DialogResult = DialogResult.OK;
             return;
           }
       }
@@ -467,6 +467,7 @@ namespace PersonalBudgetPPC.Profits
         m_strProfitSum = m_strProfitSum.Replace(',', '.');
       }
       m_strProfitAddInfo = txtAddInfo.Text.Trim();
+      DialogResult = DialogResult.OK;
     }
 
     private void btnCurrency_Click(object sender, System.EventArgs e)

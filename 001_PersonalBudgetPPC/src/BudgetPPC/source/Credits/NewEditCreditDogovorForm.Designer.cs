@@ -359,12 +359,12 @@ namespace PersonalBudgetPPC.Credits
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.Gainsboro;
+            this.Text = "Новый договор";
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.ControlBox = false;
             this.Controls.Add(this.panelMain);
             this.Menu = this.menuMain;
             this.Name = "NewEditCreditDogovorForm";
-            this.Text = "Новый договор";
             this.Load += new System.EventHandler(this.NewEditCreditDogovorForm_Load);
             this.panelMain.ResumeLayout(false);
             this.ResumeLayout(false);

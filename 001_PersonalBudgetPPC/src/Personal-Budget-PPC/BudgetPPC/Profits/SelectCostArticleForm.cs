@@ -99,13 +99,13 @@ namespace PersonalBudgetPPC.Costs
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.BackColor = System.Drawing.Color.Gainsboro;
+            this.Text = "Расходы";
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.ControlBox = false;
             this.Controls.Add(this.treeviewBusiness);
             this.Controls.Add(this.label1);
             this.Menu = this.menuMain;
             this.Name = "SelectCostArticleForm";
-            this.Text = "Расходы";
             this.Load += new System.EventHandler(this.SelectCostArticleForm_Load);
             this.ResumeLayout(false);
 

@@ -237,6 +237,7 @@ namespace PersonalBudgetPPC.Costs
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.BackColor = System.Drawing.Color.Gainsboro;
+			this.Text = "Расходы";
 			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.ControlBox = false;
 			this.Controls.Add(this.labelPeriod);
@@ -248,7 +249,6 @@ namespace PersonalBudgetPPC.Costs
 			this.Controls.Add(this.label1);
 			this.Menu = this.menuMain;
 			this.Name = "CostForm";
-			this.Text = "Расходы";
 			this.Load += new System.EventHandler(this.CostForm_Load);
 			this.ResumeLayout(false);
 		}

@@ -182,6 +182,7 @@ namespace PersonalBudgetPPC.BankAccounts
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.BackColor = System.Drawing.Color.Gainsboro;
+			this.Text = "Банковские счета";
 			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.ControlBox = false;
 			this.Controls.Add(this.btnDelAccount);
@@ -191,7 +192,6 @@ namespace PersonalBudgetPPC.BankAccounts
 			this.Controls.Add(this.listviewBankAccount);
 			this.Menu = this.menuMain;
 			this.Name = "BankAccountForm";
-			this.Text = "Банковские счета";
 			this.Load += new System.EventHandler(this.BankAccountForm_Load);
 			this.ResumeLayout(false);
 
