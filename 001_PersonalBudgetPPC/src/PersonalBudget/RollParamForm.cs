@@ -86,6 +86,7 @@ namespace PersonalBudgetPPC.Rolls
             // 
             // cbBusiness
             // 
+            this.cbBusiness.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbBusiness.Location = new System.Drawing.Point(3, 28);
             this.cbBusiness.Name = "cbBusiness";
             this.cbBusiness.Size = new System.Drawing.Size(216, 22);

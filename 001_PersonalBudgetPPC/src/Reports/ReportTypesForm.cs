@@ -90,6 +90,7 @@ namespace PersonalBudgetPPC.Reports
 			// 
 			// cbReportTypes
 			// 
+			this.cbReportTypes.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbReportTypes.Items.Add("Динамика доходов и расходов");
 			this.cbReportTypes.Items.Add("Динамика доходов");
 			this.cbReportTypes.Items.Add("Динамика расходов");

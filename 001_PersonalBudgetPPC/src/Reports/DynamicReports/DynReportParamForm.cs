@@ -359,6 +359,7 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 			// 
 			// cbArticles
 			// 
+			this.cbArticles.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbArticles.Location = new System.Drawing.Point(2, 87);
 			this.cbArticles.Name = "cbArticles";
 			this.cbArticles.Size = new System.Drawing.Size(236, 22);
@@ -399,6 +400,7 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 			// 
 			// cbBusiness
 			// 
+			this.cbBusiness.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbBusiness.Location = new System.Drawing.Point(2, 32);
 			this.cbBusiness.Name = "cbBusiness";
 			this.cbBusiness.Size = new System.Drawing.Size(236, 22);

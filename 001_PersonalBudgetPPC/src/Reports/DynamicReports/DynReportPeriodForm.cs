@@ -123,6 +123,7 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 			// 
 			// cbYear
 			// 
+			this.cbYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbYear.Location = new System.Drawing.Point(86, 37);
 			this.cbYear.Name = "cbYear";
 			this.cbYear.Size = new System.Drawing.Size(63, 22);
@@ -130,6 +131,7 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 			// 
 			// cbQuarter
 			// 
+			this.cbQuarter.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbQuarter.Items.Add("1 квартал");
 			this.cbQuarter.Items.Add("2 квартал");
 			this.cbQuarter.Items.Add("3 квартал");
@@ -141,6 +143,7 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 			// 
 			// cbQuarterYear
 			// 
+			this.cbQuarterYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbQuarterYear.Location = new System.Drawing.Point(175, 69);
 			this.cbQuarterYear.Name = "cbQuarterYear";
 			this.cbQuarterYear.Size = new System.Drawing.Size(63, 22);
@@ -148,6 +151,7 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 			// 
 			// cbMonth
 			// 
+			this.cbMonth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbMonth.Items.Add("январь");
 			this.cbMonth.Items.Add("февраль");
 			this.cbMonth.Items.Add("март");
@@ -167,6 +171,7 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 			// 
 			// cbMonthYear
 			// 
+			this.cbMonthYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbMonthYear.Location = new System.Drawing.Point(175, 102);
 			this.cbMonthYear.Name = "cbMonthYear";
 			this.cbMonthYear.Size = new System.Drawing.Size(63, 22);
@@ -181,6 +186,7 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 			// 
 			// cbDetailPeriod
 			// 
+			this.cbDetailPeriod.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbDetailPeriod.Location = new System.Drawing.Point(86, 163);
 			this.cbDetailPeriod.Name = "cbDetailPeriod";
 			this.cbDetailPeriod.Size = new System.Drawing.Size(83, 22);

@@ -87,6 +87,7 @@ namespace PersonalBudgetPPC.Budget
 			// 
 			// cbBusiness
 			// 
+			this.cbBusiness.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbBusiness.Location = new System.Drawing.Point(3, 28);
 			this.cbBusiness.Name = "cbBusiness";
 			this.cbBusiness.Size = new System.Drawing.Size(216, 22);

@@ -114,6 +114,7 @@ namespace PersonalBudgetPPC.Credits
             // 
             // cbDaysInMonth
             // 
+            this.cbDaysInMonth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbDaysInMonth.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.cbDaysInMonth.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);

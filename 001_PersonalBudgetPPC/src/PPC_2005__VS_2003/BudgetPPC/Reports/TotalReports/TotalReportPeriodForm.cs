@@ -125,6 +125,7 @@ namespace PersonalBudgetPPC.Reports.TotalReports
 			// 
 			// cbQuarter
 			// 
+			this.cbQuarter.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbQuarter.Items.Add("1 квартал");
 			this.cbQuarter.Items.Add("2 квартал");
 			this.cbQuarter.Items.Add("3 квартал");
@@ -136,6 +137,7 @@ namespace PersonalBudgetPPC.Reports.TotalReports
 			// 
 			// cbYear
 			// 
+			this.cbYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbYear.Location = new System.Drawing.Point(86, 37);
 			this.cbYear.Name = "cbYear";
 			this.cbYear.Size = new System.Drawing.Size(63, 22);
@@ -143,6 +145,7 @@ namespace PersonalBudgetPPC.Reports.TotalReports
 			// 
 			// cbQuarterYear
 			// 
+			this.cbQuarterYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbQuarterYear.Location = new System.Drawing.Point(175, 69);
 			this.cbQuarterYear.Name = "cbQuarterYear";
 			this.cbQuarterYear.Size = new System.Drawing.Size(63, 22);
@@ -159,6 +162,7 @@ namespace PersonalBudgetPPC.Reports.TotalReports
 			// 
 			// cbMonth
 			// 
+			this.cbMonth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbMonth.Items.Add("январь");
 			this.cbMonth.Items.Add("февраль");
 			this.cbMonth.Items.Add("март");
@@ -178,6 +182,7 @@ namespace PersonalBudgetPPC.Reports.TotalReports
 			// 
 			// cbMonthYear
 			// 
+			this.cbMonthYear.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbMonthYear.Location = new System.Drawing.Point(175, 102);
 			this.cbMonthYear.Name = "cbMonthYear";
 			this.cbMonthYear.Size = new System.Drawing.Size(63, 22);

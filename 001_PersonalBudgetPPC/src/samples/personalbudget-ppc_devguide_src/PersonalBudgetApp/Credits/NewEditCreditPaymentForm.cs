@@ -130,6 +130,7 @@ namespace PersonalBudgetPPC.Credits
 			// 
 			// cbPaymentType
 			// 
+			this.cbPaymentType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbPaymentType.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			this.cbPaymentType.Items.Add("Выдача кредита");
 			this.cbPaymentType.Items.Add("Погашение (тело кредита)");
