@@ -328,7 +328,7 @@ namespace PersonalBudgetPPC.Articles
 			{
 				listviewProfitArticles.Focus();
 
-				if(listviewProfitArticles.Items.Count == 0)
+				if(listviewProfitArticles.SelectedIndices.Count == 0)
 				{
 					MenuItem_EditArticle.Enabled = false;
 					MenuItem_DelArticle.Enabled = false;
@@ -343,7 +343,7 @@ namespace PersonalBudgetPPC.Articles
 			{
 				listviewCostArticles.Focus();
 
-				if(listviewCostArticles.Items.Count == 0)
+				if(listviewCostArticles.SelectedIndices.Count == 0)
 				{
 					MenuItem_EditArticle.Enabled = false;
 					MenuItem_DelArticle.Enabled = false;
@@ -728,6 +728,7 @@ namespace PersonalBudgetPPC.Articles
 			m_iBusinessID = (int)MainForm.GetMainForm().UserDatabase.Tables[0].Rows[cbBusiness.SelectedIndex][0];
 			SetProfitArticleList();
 			SetCostArticleList();
+			tabctrlArticles_SelectedIndexChanged(sender, e);
 		}
 
 		private void listviewProfitArticles_SelectedIndexChanged(object sender, System.EventArgs e)
