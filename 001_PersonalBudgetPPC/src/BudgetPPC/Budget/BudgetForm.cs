@@ -511,7 +511,8 @@ namespace PersonalBudgetPPC.Budget
                         for (int l4 = 0; l4 < MainForm.GetMainForm().UserDatabase.Tables[9].Rows.Count; l4++)
                         {
                             if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][3] == 0) &&
-                                ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][5] == -1))
+                                ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][5] == -1) &&
+                                (iActionID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][4]))
                             {
                                 //начало периода
                                 if (Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][1].ToString()).Date < Convert.ToDateTime(m_strStartDate).Date)
@@ -596,7 +597,8 @@ namespace PersonalBudgetPPC.Budget
                             if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][3] == 1) || 
                                 ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][3] == 2))
                             {
-                                if ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][5] == -1)
+                                if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][5] == -1) &&
+                                    (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][4]))
                                 {
                                     //начало периода
                                     if (Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][1].ToString()).Date < Convert.ToDateTime(m_strStartDate).Date)
@@ -687,7 +689,8 @@ namespace PersonalBudgetPPC.Budget
                         for (int q4 = 0; q4 < MainForm.GetMainForm().UserDatabase.Tables[9].Rows.Count; q4++)
                         {
                             if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][3] == 0) &&
-                                ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][5] == -1))
+                                ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][5] == -1) &&
+                                (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][4]))
                             {
                                 //указанный период
                                 if ((Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][1].ToString()).Date >= Convert.ToDateTime(m_strStartDate).Date) &&
@@ -781,7 +784,8 @@ namespace PersonalBudgetPPC.Budget
                             if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][3] == 1) ||
                                 ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][3] == 2))
                             {
-                                if ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][5] == -1)
+                                if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][5] == -1) &&
+                                    (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][4]))
                                 {
                                     //указанный период
                                     if ((Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][1].ToString()).Date >= Convert.ToDateTime(m_strStartDate).Date) &&
@@ -888,7 +892,8 @@ namespace PersonalBudgetPPC.Budget
                                 for (int m = 0; m < MainForm.GetMainForm().UserDatabase.Tables[9].Rows.Count; m++)
                                 {
                                     if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][3] == 0) &&
-                                        (iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][5]))
+                                        (iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][5]) &&
+                                        (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][4]))
                                     {
                                         //начало периода
                                         if (Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][1].ToString()).Date < Convert.ToDateTime(m_strStartDate).Date)
@@ -965,7 +970,8 @@ namespace PersonalBudgetPPC.Budget
                                     if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][3] == 1) || 
                                         ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][3] == 2))
                                     {
-                                        if (iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][5])
+                                        if ((iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][5]) &&
+                                            (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][4]))
                                         {
                                             //начало периода
                                             if (Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][1].ToString()).Date < Convert.ToDateTime(m_strStartDate).Date)
@@ -1054,7 +1060,8 @@ namespace PersonalBudgetPPC.Budget
                                 for (int q4 = 0; q4 < MainForm.GetMainForm().UserDatabase.Tables[9].Rows.Count; q4++)
                                 {
                                     if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][3] == 0) &&
-                                        (iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][5]))
+                                        (iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][5]) &&
+                                        (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][4]))
                                     {
                                         //указанный период
                                         if ((Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][1].ToString()).Date >= Convert.ToDateTime(m_strStartDate).Date) &&
@@ -1145,7 +1152,8 @@ namespace PersonalBudgetPPC.Budget
                                     if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][3] == 1) ||
                                         ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][3] == 2))
                                     {
-                                        if (iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][5])
+                                        if ((iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][5]) &&
+                                            (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][4]))
                                         {
                                             //указанный период
                                             if ((Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][1].ToString()).Date >= Convert.ToDateTime(m_strStartDate).Date) &&
