@@ -195,6 +195,9 @@ namespace PersonalBudgetPPC.Money
             m_strOutBankAccountID = f.AccountID;
             m_strOutBankAccountName = f.AccountName;
             txtOutBankAccountName.Text = m_strOutBankAccountName;
+            m_strInBankAccountID = "";
+            m_strInBankAccountName = "";
+            txtInBankAccountName.Text = "";
             btnInBankAccount.Enabled = true;
         }
 
