@@ -199,7 +199,8 @@ namespace PersonalBudgetPPC.Reports.DynamicReports
 					break;
 				}
 			}
-			cbArticles.SelectedIndex = 0;
+			if(cbArticles.Items.Count != 0)
+				cbArticles.SelectedIndex = 0;
 
 			Cursor.Current = Cursors.Default;
 		}
