@@ -250,10 +250,21 @@ namespace PersonalBudgetPPC.BankAccounts
 				btnDelAccount.Enabled = false;
 			}//else
 		}//SetAccountList
+
+		private int GetAccountRowIndex(int iListIndex)
+		{
+			string strID = ((AccountItem)listviewBankAccount.Items[iListIndex]).AccountID;
+			for (int r = 0; r < MainForm.GetMainForm().UserDatabase.Tables[7].Rows.Count; r++)
+			{
+				if (MainForm.GetMainForm().UserDatabase.Tables[7].Rows[r][0].ToString() == strID)
+					return r;
+			}
+			return -1;
+		}//GetAccountRowIndex
 	
 		private void SetBank()
 		{
-			int iBankID = System.Convert.ToInt32(MainForm.GetMainForm().UserDatabase.Tables[7].Rows[listviewBankAccount.SelectedIndices[0]][4]);
+			int iBankID = System.Convert.ToInt32(MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(listviewBankAccount.SelectedIndices[0])][4]);
 		
 		
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
@@ -386,7 +397,7 @@ namespace PersonalBudgetPPC.BankAccounts
 			frmNewEdit.CurrencyID			=	((AccountItem)listviewBankAccount.Items[i]).CurrencyID;
 			frmNewEdit.CurrencyABR			=	((AccountItem)listviewBankAccount.Items[i]).CurrencyABR;
 			
-			int	iBankID = System.Convert.ToInt32(MainForm.GetMainForm().UserDatabase.Tables[7].Rows[listviewBankAccount.SelectedIndices[0]][4]);
+			int	iBankID = System.Convert.ToInt32(MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(listviewBankAccount.SelectedIndices[0])][4]);
 			frmNewEdit.BankID = iBankID.ToString();
 
 			for (int j = 0; j < MainForm.GetMainForm().UserDatabase.Tables[6].Rows.Count; j++)
@@ -409,10 +420,10 @@ namespace PersonalBudgetPPC.BankAccounts
 			try
 			{	
 				//data table row edit
-				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[i][1]	= frmNewEdit.AccountName;
-				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[i][2]	= frmNewEdit.AccountNumber;
-				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[i][3]	= frmNewEdit.CurrencyID;
-				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[i][4]	= frmNewEdit.BankID;
+				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)][1]	= frmNewEdit.AccountName;
+				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)][2]	= frmNewEdit.AccountNumber;
+				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)][3]	= frmNewEdit.CurrencyID;
+				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)][4]	= frmNewEdit.BankID;
 
 				//save
 				MainForm.GetMainForm().UserDatabase.Tables[7].AcceptChanges();
@@ -435,7 +446,7 @@ namespace PersonalBudgetPPC.BankAccounts
 			int i = listviewBankAccount.SelectedIndices[0];
 			int iAccountID;
 
-			iAccountID = (int)MainForm.GetMainForm().UserDatabase.Tables[7].Rows[i][0];
+			iAccountID = (int)MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)][0];
 
 			if (MessageBox.Show("Счет '"  + ((AccountItem)listviewBankAccount.Items[i]).AccountName + "' будет удален. Продолжить?", "Личный бюджет", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
 				return;
@@ -525,7 +536,7 @@ namespace PersonalBudgetPPC.BankAccounts
 
 			try
 			{
-				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[i].Delete();
+				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)].Delete();
 				MainForm.GetMainForm().UserDatabase.Tables[7].AcceptChanges();
 			}
 			catch (System.Exception)
