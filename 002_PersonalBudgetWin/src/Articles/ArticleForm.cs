@@ -350,7 +350,7 @@ namespace PersonalBudgetWin.Articles
             if (tabctrlArticles.SelectedIndex == 0)
             {
                 listviewProfitArticles.Focus();
-                if (listviewProfitArticles.Items.Count == 0)
+                if (listviewProfitArticles.SelectedIndices.Count == 0)
                 {
                     btnEditArticle.Enabled = false;
                     btnDelArticle.Enabled = false;
@@ -365,7 +365,7 @@ namespace PersonalBudgetWin.Articles
             if (tabctrlArticles.SelectedIndex == 1)
             {
                 listviewCostArticles.Focus();
-                if (listviewCostArticles.Items.Count == 0)
+                if (listviewCostArticles.SelectedIndices.Count == 0)
                 {
                     btnEditArticle.Enabled = false;
                     btnDelArticle.Enabled = false;
@@ -699,6 +699,7 @@ namespace PersonalBudgetWin.Articles
             m_iBusinessID = (int)MainForm.GetMainForm().UserDatabase.Tables[0].Rows[cbBusiness.SelectedIndex][0];
             SetProfitArticleList();
             SetCostArticleList();
+            tabctrlArticles_SelectedIndexChanged(sender, e);
         }
 
         /// <summary>
