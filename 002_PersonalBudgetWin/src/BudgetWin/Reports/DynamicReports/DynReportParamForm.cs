@@ -413,6 +413,26 @@ namespace PersonalBudgetWin.Reports.DynamicReports
 			{
 				cbArticles.SelectedIndex = 0;
 			}
+			cbBusiness.SelectedIndexChanged += new System.EventHandler( this.cbBusiness_SelectedIndexChanged );
+		}
+
+		private void cbBusiness_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			m_iBusinessID = (int)MainForm.GetMainForm().UserDatabase.Tables[0].Rows[cbBusiness.SelectedIndex][0];
+			m_strBusinessName = MainForm.GetMainForm().UserDatabase.Tables[0].Rows[cbBusiness.SelectedIndex][1].ToString();
+			switch( m_iReportType )
+			{
+				case 2:
+				{
+					SetProfitArticleList();
+					break;
+				}
+				case 3:
+				{
+					SetCostArticleList();
+					break;
+				}
+			}
 		}
 
 		private void btnPeriod_Click(object sender, System.EventArgs e)
