@@ -957,7 +957,7 @@ namespace PersonalBudgetPPC.CurrencyConvert
 				listviewSaleCurrency.Focus();
 
 				// устанавливает доступность кнопок "Изменить..." и "Удалить"
-				if(listviewSaleCurrency.Items.Count == 0)
+				if(listviewSaleCurrency.SelectedIndices.Count == 0)
 				{
 					btnEditSaleCurrency.Enabled = false;
 					btnDelSaleCurrency.Enabled = false;
@@ -975,7 +975,7 @@ namespace PersonalBudgetPPC.CurrencyConvert
 				listviewBuyCurrency.Focus();
 
 				// устанавливает доступность кнопок "Изменить..." и "Удалить"
-				if(listviewBuyCurrency.Items.Count == 0)
+				if(listviewBuyCurrency.SelectedIndices.Count == 0)
 				{
 					btnEditBuyCurrency.Enabled = false;
 					btnDelBuyCurrency.Enabled = false;
