@@ -568,13 +568,16 @@ namespace PersonalBudgetPPC.Reports.TotalReports
             {
                 e.HasMorePages = false;
                 m_iCurrentRowListView = 0;
+                int iLastPage = m_iPageCount;
                 m_iPageCount = 1;
 
                 if (yPos + iRectHeight > (e.MarginBounds.Bottom - 30))
                 {
                     if (m_iArticleID == -1)
                     {
-                        e.Graphics.DrawString(ReportTotalSum, printFont4, Brushes.Black, 60, 60);
+                        e.HasMorePages = true;
+                        m_iCurrentRowListView = listviewReportViewer.Items.Count;
+                        m_iPageCount = iLastPage + 1;
                     }
                 }
                 else
