@@ -118,7 +118,10 @@ class IntegerInput {
 						m_strInputText = m_strInputText.Insert(0, "0");
 					}
 					else {
-						m_strInputText = m_strInputText.Remove(0, 1);
+						m_strInputText = m_strInputText.Remove(0, 1).TrimStart(new char[] {'0'});
+						if(m_strInputText == "") {
+							m_strInputText = "0";
+						}
 					}
 
 					m_iPosText = 0;
