@@ -582,9 +582,14 @@ namespace PersonalBudgetPPC.Rolls
             {
                 e.HasMorePages = false;
                 this.m_iCurrentRowListView = 0;
+                int iLastPage = this.m_iPageCount;
                 this.m_iPageCount = 1;
                 if ((yPos + ySize) > (e.MarginBounds.Bottom - 30))
-                    e.Graphics.DrawString(ReportTotalSum, fontTotalSum, Brushes.Black, 60, 60);
+                {
+                    e.HasMorePages = true;
+                    this.m_iCurrentRowListView = this.listviewReportViewer.Items.Count;
+                    this.m_iPageCount = iLastPage + 1;
+                }
                 else
                     e.Graphics.DrawString(ReportTotalSum, fontTotalSum, Brushes.Black, 60, yPos + 10);
             }
