@@ -234,7 +234,11 @@ namespace PersonalBudgetPPC.UserControls
                         }
                         else
                         {
-                            m_strInputText = m_strInputText.Remove(0, 1);
+                            m_strInputText = m_strInputText.Remove(0, 1).TrimStart(new char[] { '0' });
+                            if (m_strInputText == "")
+                            {
+                                m_strInputText = "0";
+                            }
                         }
                         //корректировка позиции курсора
                         m_iPosText = 0;
@@ -262,7 +266,11 @@ namespace PersonalBudgetPPC.UserControls
                         }
                         else
                         {
-                            m_strInputText = m_strInputText.Remove(0, 1);
+                            m_strInputText = m_strInputText.Remove(0, 1).TrimStart(new char[] { '0' });
+                            if (m_strInputText == "")
+                            {
+                                m_strInputText = "0";
+                            }
                         }
                         //корректировка позиции курсора
                         m_iPosText = 0;
