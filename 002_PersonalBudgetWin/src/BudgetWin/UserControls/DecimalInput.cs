@@ -240,6 +240,12 @@ namespace PersonalBudgetWin.UserControls
                         {
                             m_strInputText = m_strInputText.Remove(m_iPosText - 1, 1);
                             m_iPosText -= 1;
+                            if (m_iPosText == 0)
+                            {
+                                m_strInputText = m_strInputText.TrimStart(new char[] { '0' });
+                                if (m_strInputText.IndexOf(",") == 0)
+                                    m_strInputText = m_strInputText.Insert(0, "0");
+                            }
                         }
 
                     }
