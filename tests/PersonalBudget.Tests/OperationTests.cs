@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using NUnit.Framework;
 using PersonalBudgetPPC;
@@ -282,12 +283,26 @@ namespace PersonalBudget.Tests
                 Ctl<TabControl>(tf, "tabctrlTransferMoney").SelectedIndex = 1;
                 When<NewTransferMoneyForm>(f =>
                 {
-                    Ctl<DecimalInputTxtBox>(f, "decimalinputSum").Text = "300,00";
+                    // 1030,00: Backspace после первой цифры, затем 5 в конце целой части - 305,00
+                    DecimalInputTxtBox sum = Ctl<DecimalInputTxtBox>(f, "decimalinputSum");
+                    sum.Text = "1030,00";
+                    sum.SelectionStart = 1;
+                    typeof(DecimalInputTxtBox).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sum, new object[] { new KeyEventArgs(Keys.Back) });
+                    sum.SelectionStart = sum.Text.IndexOf(',');
+                    typeof(DecimalInputTxtBox).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sum, new object[] { new KeyPressEventArgs('5') });
                     Pick<BankAccountForm>("listviewBankAccount", 2);
                     Click(f, "btnOutBankAccount");
                     AnswerMessage();
                     Pick<BankAccountForm>("listviewBankAccount", 1);      // USD
                     Click(f, "btnInBankAccount");
+                    Pick<BankAccountForm>("listviewBankAccount", 0);
+                    Click(f, "btnInBankAccount");
+                    Pick<BankAccountForm>("listviewBankAccount", 0);      // счет перевода - бывший счет получения
+                    Click(f, "btnOutBankAccount");
+                    AnswerMessage();
+                    Click(f, "MenuItem_OK");
+                    Pick<BankAccountForm>("listviewBankAccount", 2);
+                    Click(f, "btnOutBankAccount");
                     Pick<BankAccountForm>("listviewBankAccount", 0);
                     Click(f, "btnInBankAccount");
                     Click(f, "MenuItem_OK");
@@ -297,11 +312,11 @@ namespace PersonalBudget.Tests
             });
             Menu("MenuItem_TransferMoney");
 
-            Assert.That(Messages, Is.EqualTo(new[] { "Счет получения имеет другую валюту!" }));
+            Assert.That(Messages, Is.EqualTo(new[] { "Счет получения имеет другую валюту!", "Не выбран банковский счет получения!" }));
             Saldo(DateTime.Today, out string[] shown, out string[] expected);
             Assert.That(shown, Is.EqualTo(expected));
-            Assert.That(shown, Does.Contain("Счет <Карта (UAH)>=700.00"));
-            Assert.That(shown, Does.Contain("Счет <Текущий (UAH)>=" + Fixed(current + 300)));
+            Assert.That(shown, Does.Contain("Счет <Карта (UAH)>=695.00"));
+            Assert.That(shown, Does.Contain("Счет <Текущий (UAH)>=" + Fixed(current + 305)));
         }
     
         [Test]
@@ -431,6 +446,7 @@ namespace PersonalBudget.Tests
         {
             decimal cashUah = Balance(-1, 1, DateTime.Today), cashUsd = Balance(-1, 2, DateTime.Today);
             decimal accUah = Balance(1, 1, DateTime.Today), accUsd = Balance(2, 2, DateTime.Today);
+            bool editable = true;
             When<CurrencyConvertForm>(f =>
             {
                 EnterConvert<NewEditSaleCurrencyForm>("Sale", 1, 0, "100,00", "5,2000");       // продажа 100 USD на счет UAH
@@ -438,6 +454,15 @@ namespace PersonalBudget.Tests
                 Ctl<TabControl>(f, "tabctrlCurrencyConvert").SelectedIndex = 1;
                 EnterConvert<NewEditBuyCurrencyForm>("Buy", 0, 1, "50,00", "5,1000");          // покупка 50 USD на счет USD за наличные UAH
                 Click(f, "btnNewBuyCurrency");
+                // выделение снято щелчком мимо строк: после смены закладок "Изменить..." недоступна
+                TabControl tc = Ctl<TabControl>(f, "tabctrlCurrencyConvert");
+                Ctl<ListView>(f, "listviewBuyCurrency").SelectedItems.Clear();
+                tc.SelectedIndex = 0;
+                Ctl<ListView>(f, "listviewSaleCurrency").SelectedItems.Clear();
+                tc.SelectedIndex = 1;
+                editable = Ctl<Button>(f, "btnEditBuyCurrency").Enabled;
+                tc.SelectedIndex = 0;
+                editable |= Ctl<Button>(f, "btnEditSaleCurrency").Enabled;
                 Click(f, "btnClose");
             });
             Menu("MenuItem_CurrencyConvert");
@@ -446,6 +471,7 @@ namespace PersonalBudget.Tests
             Assert.That(shown, Is.EqualTo(expected));
             Assert.That(shown, Is.EqualTo(new[] { "Наличные=" + Fixed(cashUah - 255), "Наличные=" + Fixed(cashUsd - 100),
                 "Счет <Текущий (UAH)>=" + Fixed(accUah + 520), "Счет <Текущий (USD)>=" + Fixed(accUsd + 50) }));
+            Assert.That(editable, Is.False);
         }
     
         [Test]

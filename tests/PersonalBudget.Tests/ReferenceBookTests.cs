@@ -105,6 +105,7 @@ namespace PersonalBudget.Tests
         public void ArticlesAreAddedRenamedDeletedAndNotDoubled()
         {
             string[] profit = null, cost = null;
+            bool editable = true;
             When<ArticleForm>(af =>
             {
                 Enter<NewEditArticleForm>("txtArticleName", "Проценты по вкладу");
@@ -123,6 +124,11 @@ namespace PersonalBudget.Tests
                 AnswerMessage(DialogResult.Yes);
                 Click(af, "MenuItem_DelArticle");
                 cost = Ctl<ListView>(af, "listviewCostArticles").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                // выделение снято щелчком мимо строк: после смены закладок "Изменить..." недоступна
+                Ctl<ListView>(af, "listviewCostArticles").SelectedItems.Clear();
+                Ctl<TabControl>(af, "tabctrlArticles").SelectedIndex = 0;
+                Ctl<TabControl>(af, "tabctrlArticles").SelectedIndex = 1;
+                editable = Ctl<MenuItem>(af, "MenuItem_EditArticle").Enabled;
                 Click(af, "MenuItem_Close");
             });
             string[] demoProfit = Names("ProfitArticles", "ArticleName").Take(4).ToArray();
@@ -134,6 +140,7 @@ namespace PersonalBudget.Tests
             Assert.That(Messages.Contains("Ошибка! Такая статья доходов уже существует!"), Is.True);
             Assert.That(Names("CostArticles", "ArticleName"), Is.EqualTo(demoCost));
             Assert.That(cost, Is.EqualTo(demoCost));
+            Assert.That(editable, Is.False);
         }
     
         [Test]
