@@ -15,7 +15,7 @@ using PersonalBudgetPPC.Reports.TotalReports;
 namespace PersonalBudget.Tests
 {
     /// <summary>
-    /// Запуск программы и ответы на ее модальные окна (по BUILD-MAP.md)
+    /// Запуск программы и ответы на ее модальные окна
     /// </summary>
     [Apartment(ApartmentState.STA)]
     public abstract class UiTest

@@ -3901,7 +3901,7 @@ namespace PersonalBudgetPPC
 		}
 
 		// Номера таблиц базы данных (порядок добавления в CreateDatabase)
-		public enum DataTablesID { CURRENCY_LIST = 5, PURPOSEOFCOSTS_LIST = 12 }
+		public enum DataTablesID { CURRENCY_LIST = 5, MAIN_CURRENCY = 12 }
 		// Режимы открытия форм (SetOpenMode)
 		public enum AddEditDelete { EDIT_MODE = 1 }
 		public enum ViewOrSelect { SELECT_MODE = 1 }

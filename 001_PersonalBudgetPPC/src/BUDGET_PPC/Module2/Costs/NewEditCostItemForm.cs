@@ -188,11 +188,11 @@ namespace PersonalBudgetPPC.Costs
 
 				//------------------------------------------------------
 				this.labelCurrency.Text = "";	//валюта при открытии формы
-				if(MainForm.GetMainForm().UserDatabase.Tables[(int)MainForm.DataTablesID.PURPOSEOFCOSTS_LIST].Rows.Count == 0)	//нет валют
+				if(MainForm.GetMainForm().UserDatabase.Tables[(int)MainForm.DataTablesID.MAIN_CURRENCY].Rows.Count == 0)	//нет валют
 					return;
-				m_strCurrencyID = MainForm.GetMainForm().UserDatabase.Tables[(int)MainForm.DataTablesID.PURPOSEOFCOSTS_LIST].Rows[0][0].ToString();
+				m_strCurrencyID = MainForm.GetMainForm().UserDatabase.Tables[(int)MainForm.DataTablesID.MAIN_CURRENCY].Rows[0][0].ToString();
 				for(int i = 0; i < MainForm.GetMainForm().UserDatabase.Tables[(int)MainForm.DataTablesID.CURRENCY_LIST].Rows.Count; i++)
-					if((int)MainForm.GetMainForm().UserDatabase.Tables[(int)MainForm.DataTablesID.PURPOSEOFCOSTS_LIST].
+					if((int)MainForm.GetMainForm().UserDatabase.Tables[(int)MainForm.DataTablesID.MAIN_CURRENCY].
 						Rows[0][0] == (int)MainForm.GetMainForm().UserDatabase.Tables[(int)MainForm.DataTablesID.CURRENCY_LIST].Rows[i][0])
 					{
 						m_strCurrencyABR = MainForm.GetMainForm().UserDatabase.Tables[(int)MainForm.DataTablesID.CURRENCY_LIST].Rows[i][2].ToString();
