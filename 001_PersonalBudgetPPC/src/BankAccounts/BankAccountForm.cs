@@ -417,13 +417,14 @@ namespace PersonalBudgetPPC.BankAccounts
 			if (!frmNewEdit.DataChanged)
 				return;
 
+			int iRow = GetAccountRowIndex(i);
 			try
 			{	
 				//data table row edit
-				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)][1]	= frmNewEdit.AccountName;
-				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)][2]	= frmNewEdit.AccountNumber;
-				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)][3]	= frmNewEdit.CurrencyID;
-				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[GetAccountRowIndex(i)][4]	= frmNewEdit.BankID;
+				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[iRow][1]	= frmNewEdit.AccountName;
+				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[iRow][2]	= frmNewEdit.AccountNumber;
+				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[iRow][3]	= frmNewEdit.CurrencyID;
+				MainForm.GetMainForm().UserDatabase.Tables[7].Rows[iRow][4]	= frmNewEdit.BankID;
 
 				//save
 				MainForm.GetMainForm().UserDatabase.Tables[7].AcceptChanges();
