@@ -512,7 +512,7 @@ namespace PersonalBudgetPPC.Budget
                         {
                             if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][3] == 0) &&
                                 ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][5] == -1) &&
-                                (iActionID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][4]))
+                                (iActionID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][6]))
                             {
                                 //начало периода
                                 if (Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[l4][1].ToString()).Date < Convert.ToDateTime(m_strStartDate).Date)
@@ -598,7 +598,7 @@ namespace PersonalBudgetPPC.Budget
                                 ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][3] == 2))
                             {
                                 if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][5] == -1) &&
-                                    (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][4]))
+                                    (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][6]))
                                 {
                                     //начало периода
                                     if (Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m5][1].ToString()).Date < Convert.ToDateTime(m_strStartDate).Date)
@@ -690,7 +690,7 @@ namespace PersonalBudgetPPC.Budget
                         {
                             if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][3] == 0) &&
                                 ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][5] == -1) &&
-                                (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][4]))
+                                (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][6]))
                             {
                                 //указанный период
                                 if ((Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][1].ToString()).Date >= Convert.ToDateTime(m_strStartDate).Date) &&
@@ -785,7 +785,7 @@ namespace PersonalBudgetPPC.Budget
                                 ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][3] == 2))
                             {
                                 if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][5] == -1) &&
-                                    (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][4]))
+                                    (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][6]))
                                 {
                                     //указанный период
                                     if ((Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][1].ToString()).Date >= Convert.ToDateTime(m_strStartDate).Date) &&
@@ -815,6 +815,7 @@ namespace PersonalBudgetPPC.Budget
                 decimal dcTempPay = 0;
                 decimal dcCashInit = 0;
                 decimal dcCashEnd = 0;
+                decimal[] dcCashlessSum = new decimal[33]; //суммы строк по всем безналичным счетам валюты
 
                 for (int c = 0; c < MainForm.GetMainForm().UserDatabase.Tables[7].Rows.Count; c++)
                 {
@@ -893,7 +894,7 @@ namespace PersonalBudgetPPC.Budget
                                 {
                                     if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][3] == 0) &&
                                         (iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][5]) &&
-                                        (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][4]))
+                                        (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][6]))
                                     {
                                         //начало периода
                                         if (Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[m][1].ToString()).Date < Convert.ToDateTime(m_strStartDate).Date)
@@ -971,7 +972,7 @@ namespace PersonalBudgetPPC.Budget
                                         ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][3] == 2))
                                     {
                                         if ((iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][5]) &&
-                                            (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][4]))
+                                            (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][6]))
                                         {
                                             //начало периода
                                             if (Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[o][1].ToString()).Date < Convert.ToDateTime(m_strStartDate).Date)
@@ -986,7 +987,7 @@ namespace PersonalBudgetPPC.Budget
 
                         dcTempPay = dcSpending + dcRtransfer + dcBcashExchangePay + dcManyTimesBalancPay;
                         dcCashInit = dcTempBudget - dcTempPay; 
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[21].SubItems[1].Text = MainForm.SetRound(dcCashInit, 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[21].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[21] += dcCashInit, 2);
 
                         dcIncome = 0;
                         dcLallocate = 0;
@@ -1014,7 +1015,7 @@ namespace PersonalBudgetPPC.Budget
                                 }
                             }
                         }
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[23].SubItems[1].Text = MainForm.SetRound(dcIncome, 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[23].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[23] += dcIncome, 2);
 
                         //'Перевод валюты'
                         for (int q1 = 0; q1 < MainForm.GetMainForm().UserDatabase.Tables[10].Rows.Count; q1++)
@@ -1031,7 +1032,7 @@ namespace PersonalBudgetPPC.Budget
                                 }
                             }
                         }
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[24].SubItems[1].Text = MainForm.SetRound(dcLallocate, 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[24].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[24] += dcLallocate, 2);
 
                         //'Обмен валюты без наличных'
                         for (int q2 = 0; q2 < MainForm.GetMainForm().UserDatabase.Tables[10].Rows.Count; q2++)
@@ -1048,7 +1049,7 @@ namespace PersonalBudgetPPC.Budget
                                 }
                             }
                         }
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[25].SubItems[1].Text = MainForm.SetRound(dcBcashExchange, 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[25].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[25] += dcBcashExchange, 2);
 
                         //'Изменение остатка'
                         for (int q3 = 0; q3 < MainForm.GetMainForm().UserDatabase.Tables[8].Rows.Count; q3++)
@@ -1061,7 +1062,7 @@ namespace PersonalBudgetPPC.Budget
                                 {
                                     if (((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][3] == 0) &&
                                         (iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][5]) &&
-                                        (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][4]))
+                                        (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][6]))
                                     {
                                         //указанный период
                                         if ((Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[q4][1].ToString()).Date >= Convert.ToDateTime(m_strStartDate).Date) &&
@@ -1073,10 +1074,10 @@ namespace PersonalBudgetPPC.Budget
                                 }
                             }
                         }
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[26].SubItems[1].Text = MainForm.SetRound(dcManyTimesBalanc, 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[26].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[26] += dcManyTimesBalanc, 2);
 
                         dcTempBudget = dcIncome + dcLallocate + dcBcashExchange + dcManyTimesBalanc;
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[22].SubItems[1].Text = MainForm.SetRound(dcTempBudget , 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[22].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[22] += dcTempBudget , 2);
 
                         dcSpending = 0;
                         dcRtransfer = 0;
@@ -1104,7 +1105,7 @@ namespace PersonalBudgetPPC.Budget
                                 }
                             }
                         }
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[28].SubItems[1].Text = MainForm.SetRound(dcSpending, 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[28].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[28] += dcSpending, 2);
 
                         //'Перевод валюты'
                         for (int t1 = 0; t1 < MainForm.GetMainForm().UserDatabase.Tables[10].Rows.Count; t1++)
@@ -1121,7 +1122,7 @@ namespace PersonalBudgetPPC.Budget
                                 }
                             }
                         }
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[29].SubItems[1].Text = MainForm.SetRound(dcRtransfer, 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[29].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[29] += dcRtransfer, 2);
 
                         //'Обмен валюты без наличных'
                         for (int t2 = 0; t2 < MainForm.GetMainForm().UserDatabase.Tables[10].Rows.Count; t2++)
@@ -1138,7 +1139,7 @@ namespace PersonalBudgetPPC.Budget
                                 }
                             }
                         }
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[30].SubItems[1].Text = MainForm.SetRound(dcBcashExchangePay, 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[30].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[30] += dcBcashExchangePay, 2);
 
                         //'Изменение остатка'
                         for (int t3 = 0; t3 < MainForm.GetMainForm().UserDatabase.Tables[8].Rows.Count; t3++)
@@ -1153,7 +1154,7 @@ namespace PersonalBudgetPPC.Budget
                                         ((int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][3] == 2))
                                     {
                                         if ((iAccountID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][5]) &&
-                                            (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][4]))
+                                            (ManyTimesID == (int)MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][6]))
                                         {
                                             //указанный период
                                             if ((Convert.ToDateTime(MainForm.GetMainForm().UserDatabase.Tables[9].Rows[t4][1].ToString()).Date >= Convert.ToDateTime(m_strStartDate).Date) &&
@@ -1166,13 +1167,13 @@ namespace PersonalBudgetPPC.Budget
                                 }
                             }
                         }
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[31].SubItems[1].Text = MainForm.SetRound(dcManyTimesBalancPay, 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[31].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[31] += dcManyTimesBalancPay, 2);
 
                         dcTempPay = dcSpending + dcRtransfer + dcBcashExchangePay + dcManyTimesBalancPay;
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[27].SubItems[1].Text = MainForm.SetRound(dcTempPay , 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[27].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[27] += dcTempPay , 2);
 
                         dcCashEnd = dcCashInit + dcTempBudget - dcTempPay;
-                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[32].SubItems[1].Text = MainForm.SetRound(dcCashEnd , 2);
+                        ((BudgetUserCtrl)tabctrlBudget.TabPages[i].Controls[0]).BudgetDetail.Items[32].SubItems[1].Text = MainForm.SetRound(dcCashlessSum[32] += dcCashEnd , 2);
                     }
                 }
             }
